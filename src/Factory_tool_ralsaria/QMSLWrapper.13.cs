@@ -155,6 +155,7 @@ namespace Factory_tool_ralsaria
         {
             FTM_UNSUPPORTED_BAND = 0,
             FTM_INT_CAL_SUCCESS = 1,
+            FTM_RSB_TXLO_CAL_SUCCESS = 1,
             FTM_TXLO_LM_CON_FAILURE = -1,
             FTM_TXLO_IQ_CAP_FAILURE = -2,
             FTM_RSB_LM_CON_FAILURE = -3,

@@ -612,11 +612,11 @@ namespace Factory_tool_ralsaria
 
             if (xo_cal_command == 1 || xo_cal_command == 3)
             {
-                C0 = xo_cal_response.cal_coef.c0;
-                C1 = xo_cal_response.cal_coef.c1;
-                C2 = xo_cal_response.cal_coef.c2;
-                C3 = xo_cal_response.cal_coef.c3;
-                t0p = xo_cal_response.cal_coef.t0p;
+                C0 = (int)xo_cal_response.cal_coef.c0;
+                C1 = (int)xo_cal_response.cal_coef.c1;
+                C2 = (int)xo_cal_response.cal_coef.c2;
+                C3 = (int)xo_cal_response.cal_coef.c3;
+                t0p = (int)xo_cal_response.cal_coef.t0p;
                 TrimCap = xo_cal_response.cal_coef.xo_trim;
                 FTQualInd = xo_cal_response.cal_coef.ft_qual_ind;
 

@@ -9,39 +9,8 @@ namespace Factory_tool_ralsaria
     public partial class QMSLWrapper
     {
         #region enhanced_XO_Cal_V2
-        /// <summary>
-        /// Field order and sizes set the layout that QLIB_FTM_DO_ENH_XO_FT_* reads, because C#
-        /// structs default to sequential layout. Reordering, retyping or removing a field,
-        /// including the reserved ones, shifts every later field.
-        /// </summary>
-        public struct FTM_ENH_XO_Cal_Request
-        {
-            public byte iReserved1;             // reserved Field
-            public uint iOffset;                // TCXO offset in Hz
-            public uint iTemp_Span;             // TCXO Temp Span in milli Degree C
-            public ushort iMin_ft_samples;      // Min Number of Samples to collect per Temperature span
-            public ushort iMax_ft_samples;      // Max Number of Samples to be collected per Temperature Span
-            public ushort iSubstage_Time;       // Time is sec in which the TCXOMGR should halt
-            public ushort iTimeOut;             // TCXOMGR finish within this timeout
-            public uint iTechnology;            // technology to choose RxAGC method - GSM/CDMA/WCDMA
-            public uint iReserved2;             // Reserved word for future use
-            public uint iReserved3;             // Reserved word for future use
-            public uint iRxFreq;                // Receive frequency for calibration in KHz
-            public uint iWrite_NV;              // write data to NV 1-X,2-Y,3-Z(all),,
-        }
 
 
-        /// <summary>
-        /// This struct is filled by the library in declared order, and its nested structs are laid
-        /// out inline. Changing any member type changes where every following value is read from.
-        /// </summary>
-        public struct FTM_XO_Cal_Response_v2
-        {
-            public ushort state;
-            public TCXOMGR_Cal_Info_Pkt tcxomgr_cal_info_pkt;
-            public byte iWrite_NV;
-            public Calibration_Coef_v2 cal_coef;
-        }
 
         public struct Calibration_Coef_v2
         {
@@ -216,48 +185,6 @@ namespace Factory_tool_ralsaria
         }
         #endregion
         #region Internal_Thermistor_Cal
-        /// <summary>
-        /// The fields are private, so managed code never sets or reads them. The struct exists only
-        /// as a block of the right layout for the library to fill.
-        /// </summary>
-        public struct QMSL_Internal_Thermistor_Cal_Meas_struct
-        {
-            int bmsCount; //Number of BMS data points
-            uint AvgPwrMod1BMSin0_01dBm;  // Inverse Scaled by 100
-            uint AvgPwrMod2BMSin0_01dBm;  // Inverse Scaled by 100
-            uint BMS1VoltagemV; //Inverse Scaled by 1
-            uint BMS2VoltagemV; //Inverse Scaled by 1
-            uint BMS1PwrMod1ampsigMaxStepIndex; //BMS max power amp sig index in downloaded 8b table for proper voltage peak for power detector calibration
-            uint BMS2PwrMod2ampsigMaxStepIndex; //BMS max power amp sig index in downloaded 8b table for proper voltage peak for power detector calibration
-            uint AvgTempBINsInDegC;
-            uint diagnostic;
-        }
-
-        /// <summary>
-        /// OffsetForThermBin is marshalled as an inline block of exactly 6 ints. Earlier fields
-        /// keep their declared order, because the library reads the block by position.
-        /// </summary>
-        public struct QMSL_Internal_Thermistor_Cal_NV_struct
-        {
-            ushort pwrdet_xo_therm_pa_therm; //Scaled by 1
-
-            ushort filled; //Scaled by 1
-            sbyte mintemp; //Scaled by 1
-            sbyte maxtemp; //Scaled by 1
-            int dSlope; //Scaled by 1000
-            ushort HKADC_val1; //Scaled by 8
-            ushort HKADC_val2; //Scaled by 8
-            ushort HKADC_val3; //Scaled by 8
-            ushort XO_val1; //Scaled by 1
-            ushort XO_val3; //Scaled by 1
-            byte UseTwoSlopes; //1->Use Two slopes, 0-> Use Single Slope
-            int MinTempSlope; //Scaled by 1000
-            int MaxTempSlope; //Scaled by 1000
-            byte UseOffsetForTherm;
-            [MarshalAsAttribute(UnmanagedType.ByValArray, SizeConst = 6)]
-            public int[] OffsetForThermBin;
-
-        }
 
         /// <summary>
         /// Loads the internal therm

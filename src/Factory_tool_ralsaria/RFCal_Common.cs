@@ -1146,6 +1146,12 @@ When using Intelliceiver, the targetPwr is updated to be PeakPower - 5% PAR targ
 
 
         }
+        /// <summary>
+        /// Settings of the fine XO stage; nothing reads them yet.
+        /// </summary>
+        public struct XO_Fine_Cal
+        {
+        }
 
         /// <summary>
         /// ##################################

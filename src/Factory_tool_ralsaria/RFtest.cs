@@ -5,7 +5,7 @@ using System.Xml;
 using System.Threading;
 using System.Diagnostics;
 
-using QMSLWrapper;
+using static Factory_tool_ralsaria.QMSLWrapper;
 using System.Runtime.InteropServices;
 
 namespace Factory_tool_ralsaria

@@ -890,7 +890,7 @@ namespace Factory_tool_ralsaria
 		public static void CompactAccessDB(string connectionString, string mdwfilename)
 		{
 			object[] objargs;
-			object objJRO = Activator.CreateInstance(Type.GetTypeFromProgID("JRO.JetEngine"));
+			object objJRO = Microsoft.VisualBasic.Interaction.CreateObject("JRO.JetEngine");
 			string tempfile = Application.StartupPath + "\\database\\tempdb.mdb";
 			objargs = new object[2] { connectionString, "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + tempfile + ";Jet OLEDB:Engine Type=5" };
 			objJRO.GetType().InvokeMember("CompactDatabase", System.Reflection.BindingFlags.InvokeMethod, null, objJRO, objargs);
@@ -899,7 +899,8 @@ namespace Factory_tool_ralsaria
 			// the original file is left untouched.
 			File.Delete(mdwfilename);
 			File.Move(tempfile, mdwfilename);
-			System.Runtime.InteropServices.Marshal.ReleaseComObject(objJRO);
+			if (System.Runtime.InteropServices.Marshal.IsComObject(objJRO))
+				System.Runtime.InteropServices.Marshal.ReleaseComObject(objJRO);
 			objJRO = null;
 		}
 
