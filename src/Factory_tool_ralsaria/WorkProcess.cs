@@ -235,7 +235,6 @@ namespace Factory_tool_ralsaria
             if (status != 0)
             {
                 m_form.AddStringtoLog("Sync EFS fail", MessageType.LOG_ERROR);
-                m_form.ShowErrorCode("EFS-Sync");
                 return false;
             }
             m_form.AddStringtoLog("Sync EFS pass", MessageType.LOG_NORMAL);

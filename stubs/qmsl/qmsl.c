@@ -105,6 +105,7 @@ static int nv_load(phone_t *p, unsigned short item, unsigned char *data, int len
 
 unsigned char QLIB_DIAG_NV_READ_F(void *handle, unsigned short item, unsigned char *data, int length, unsigned short *status)
 {
+    *status = 4; /* NV_FAIL_S */
     if (!handle)
         return 0;
     *status = nv_load(handle, item, data, length) ? 0 /* NV_DONE_S */ : 5 /* NV_NOTACTIVE_S */;
@@ -115,13 +116,13 @@ unsigned char QLIB_DIAG_NV_READ_F(void *handle, unsigned short item, unsigned ch
 unsigned char QLIB_DIAG_NV_WRITE_F(void *handle, unsigned short item, const unsigned char *data, int length, unsigned short *status)
 {
     char path[4096], temp[4200], line[4096];
+    *status = 4; /* NV_FAIL_S */
     if (!handle)
         return 0;
     nv_path(handle, path, sizeof path);
     snprintf(temp, sizeof temp, "%s.tmp", path);
     FILE *in = fopen(path, "r"), *out = fopen(temp, "w");
     if (!out) {
-        *status = 4; /* NV_FAIL_S */
         if (in) fclose(in);
         return 1;
     }
