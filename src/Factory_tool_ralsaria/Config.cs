@@ -16,6 +16,8 @@ namespace Factory_tool_ralsaria
         public string Save_Path = "";
         public string Flag_Write = "";
         public string Callbox_name = "";
+        public string Callbox_address = "";
+        public string Callbox_port = "0";
         public string WCN_name = "";
         public string WCN_IP = "";
         public string m_strSever = "";

@@ -82,7 +82,9 @@ namespace Ivi.Visa.Interop
 
         public static Instrument Create(string model)
         {
-            return new Instrument { Identity = "Stand-in," + model + ",0,1.0" };
+            Instrument instrument = model == "CMW500" ? new Cmw500() : new Instrument();
+            instrument.Identity = "Stand-in," + model + ",0,1.0";
+            return instrument;
         }
 
         public void Close() { Closed = true; }
@@ -146,6 +148,59 @@ namespace Ivi.Visa.Interop
             if (Settings.TryGetValue(name, out value) && double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out number))
                 return number;
             return fallback;
+        }
+    }
+
+    /// <summary>
+    /// The CMW500 call box. Its generator (SOUR:GPRF:GEN:RFS:FREQ Hz, :LEV dBm at the phone,
+    /// :EATT dB, SOUR:GPRF:GEN:STAT ON) puts level + EATT on the air; FETC:tech:MEAS:MEV? gives
+    /// "reliability,power dBm,frequency error Hz,quality" of the phone's signal on the measurement
+    /// frequency (CONF:tech:MEAS:RFS:FREQ Hz), EATT added back and judged against the expected
+    /// power (:ENP dBm). Quality is the EVM in % (GSM: the phase error in degrees). Reliability 0
+    /// is a good measurement; 1 is no signal found there, with NCAP for each value.
+    /// </summary>
+    public class Cmw500 : Instrument
+    {
+        [DllImport("libqmsl.so")]
+        private static extern int AIR_PhoneSignal(out double mhz, out double dbm);
+
+        [DllImport("libqmsl.so")]
+        private static extern void AIR_Generator(double mhz, double dbm);
+
+        protected override void Set(string command)
+        {
+            base.Set(command);
+            if (command.StartsWith("SOUR:GPRF:GEN", StringComparison.OrdinalIgnoreCase) || command == "*RST")
+            {
+                string state;
+                bool on = Settings.TryGetValue("SOUR:GPRF:GEN:STAT", out state) && state == "ON";
+                AIR_Generator(Number("SOUR:GPRF:GEN:RFS:FREQ", 0) / 1e6,
+                    on ? Number("SOUR:GPRF:GEN:RFS:LEV", -200) + Number("SOUR:GPRF:GEN:RFS:EATT", 0) : -200);
+            }
+        }
+
+        protected override string Query(string query)
+        {
+            string[] parts = query.ToUpperInvariant().Split(':');
+            if (parts.Length == 4 && parts[0] == "FETC" && parts[2] == "MEAS" && parts[3] == "MEV?")
+                return Measure(parts[1]);
+            return base.Query(query);
+        }
+
+        private string Measure(string tech)
+        {
+            string conf = "CONF:" + tech + ":MEAS:RFS:";
+            double mhz, dbm;
+            double offset = 0;
+            if (AIR_PhoneSignal(out mhz, out dbm) == 0 || Math.Abs(offset = mhz - Number(conf + "FREQ", 0) / 1e6) > 0.1)
+                return "1,NCAP,NCAP,NCAP";
+            double eatt = Number(conf + "EATT", 0);
+            double reference = Number(conf + "ENP", 0) - eatt;
+            // 60 dB of range below the expected power; over it by more than 3 dB, the signal clips.
+            double snr = dbm > reference + 3 ? 20 - (dbm - reference) : dbm - (reference - 60);
+            double evm = 100 * Math.Sqrt(Math.Pow(10, -snr / 10) + Math.Pow(10, -4));
+            double quality = tech == "GSM" ? evm * 180 / Math.PI / 100 : evm;
+            return string.Format(CultureInfo.InvariantCulture, "0,{0:F2},{1:F0},{2:F2}", dbm + eatt, offset * 1e6, quality);
         }
     }
 }
