@@ -91,5 +91,30 @@ namespace Tests
                 Assert.DoesNotContain("MODE_FTM_F", log);
             }
         }
+
+        [Fact]
+        public void LoopTestRebootsThePhoneAndRunsAgain()
+        {
+            string adbPhone = Path.Combine(Station.Folder, "adbphone");
+            Directory.CreateDirectory(adbPhone);
+            File.Delete(Path.Combine(adbPhone, ".reboots"));
+            Environment.SetEnvironmentVariable("ADB_PHONE", adbPhone);
+            try
+            {
+                using (var station = new Station("LoopTest_Enable=True"))
+                {
+                    station.Run();
+                    Assert.Equal("1", File.ReadAllText(Path.Combine(adbPhone, ".reboots")).Trim());
+                    station.Form.Config_Parameter.LoopTest_Enable = false;
+                    station.WaitFor(() => station.Text("TotalCount") == "2", 120);
+                    Assert.Equal("2", station.Text("PassedCount"));
+                    Assert.Equal("1", File.ReadAllText(Path.Combine(adbPhone, ".reboots")).Trim());
+                }
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("ADB_PHONE", null);
+            }
+        }
     }
 }

@@ -224,7 +224,7 @@ namespace Factory_tool_ralsaria
                 m_form.AddStringtoLog("return = " + AdbResonseData, MessageType.LOG_NORMAL);
                 System.Threading.Thread.Sleep(1500);
             } while (++sendtime < 10) ;
-            if (sendtime >= 19)
+            if (sendtime >= 10)
             {
                 m_form.AddStringtoLog("Send command overtime. return = " + AdbResonseData, MessageType.LOG_ERROR);
                 p.Close();
@@ -268,7 +268,7 @@ namespace Factory_tool_ralsaria
                 m_form.AddStringtoLog("return = " + AdbResonseData, MessageType.LOG_NORMAL);
                 System.Threading.Thread.Sleep(1500);
             } while (++sendtime < 10);
-            if (sendtime >= 19)
+            if (sendtime >= 10)
             {
                 m_form.AddStringtoLog("Send command overtime. return = " + AdbResonseData, MessageType.LOG_ERROR);
                 p.Close();

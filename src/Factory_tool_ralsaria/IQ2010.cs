@@ -896,8 +896,8 @@ namespace Factory_tool_ralsaria
                             // for later blocks.
                             if (GPS_OneTimeCW == false)
                             {
-                                test = LP_GPS_SetDeactivate();
-                                if (test != 0)
+                                int deactivated = LP_GPS_SetDeactivate();
+                                if (deactivated != 0)
                                 {
                                     m_form.AddStringtoLog("IQ deactive fail", MessageType.LOG_ERROR);
                                     m_form.ShowErrorCode("IQ-Deactive");

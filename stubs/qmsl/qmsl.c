@@ -20,6 +20,11 @@ typedef struct {
     double dl_mhz;     /* downlink it listens to */
     unsigned short band, dl_channel; /* LTE band id and EARFCN */
     int gps;           /* GPS RF verification mode */
+    int wlan;          /* WLAN FTM started */
+    unsigned int wlan_channel;
+    int wlan_framed;   /* a TX frame is set */
+    double wlan_dbm;
+    int bt;            /* Bluetooth enabled */
 } phone_t;
 
 /* The air: what the phone transmits and what the instruments' generator sends. */
@@ -526,4 +531,114 @@ unsigned char QLIB_DIAG_GEN8_GET_EMBEDDED_CALCULATED_CTON(void *h, unsigned char
     *cno = (air.gen_dbm - path_loss()) + 174 - 2;
     *offset_hz = (unsigned int)lround(fabs(offset));
     return 1;
+}
+
+/* ---- WLAN: channel n of 2.4 GHz is 2407 + 5n MHz */
+unsigned char QLIB_FTM_WLAN_GEN6_START(void *h, int wlan_id)
+{
+    PHONE(h);
+    p->wlan = p->mode == 3;
+    return p->wlan;
+}
+
+unsigned char QLIB_FTM_WLAN_GEN6_SET_CHANNEL(void *h, unsigned int channel)
+{
+    PHONE(h);
+    if (!p->wlan || channel < 1 || channel > 14)
+        return 0;
+    p->wlan_channel = channel;
+    return 1;
+}
+
+unsigned char QLIB_FTM_WLAN_GEN6_ENABLE_CHAINS(void *h, unsigned int chains)
+{
+    PHONE(h);
+    return p->wlan && chains != 0;
+}
+
+unsigned char QLIB_FTM_WLAN_GEN6_SET_TX_FRAME(void *h, unsigned long long frames, unsigned short payload,
+    unsigned long long spacing, unsigned char fcs, unsigned long long rate, unsigned long long preamble)
+{
+    PHONE(h);
+    p->wlan_framed = p->wlan && payload > 0;
+    return p->wlan_framed;
+}
+
+unsigned char QLIB_FTM_WLAN_GEN6_SET_TX_FRAME_V2(void *h, unsigned long long frames, unsigned short payload, unsigned char type,
+    unsigned char fill, unsigned long long spacing, unsigned char fcs, unsigned long long rate, unsigned long long preamble)
+{
+    return QLIB_FTM_WLAN_GEN6_SET_TX_FRAME(h, frames, payload, spacing, fcs, rate, preamble);
+}
+
+unsigned char QLIB_FTM_WLAN_GEN6_CLOSE_TPC_LOOP_V2(void *h, unsigned char mode)
+{
+    PHONE(h);
+    return p->wlan && mode <= 2;
+}
+
+unsigned char QLIB_FTM_WLAN_GEN6_SET_CLOSED_LOOP_POWER(void *h, double dbm)
+{
+    PHONE(h);
+    if (!p->wlan || dbm > 24)
+        return 0;
+    p->wlan_dbm = dbm;
+    return 1;
+}
+
+unsigned char QLIB_FTM_WLAN_GEN6_TX_PKT_START_STOP(void *h, unsigned char start)
+{
+    PHONE(h);
+    if (!p->wlan || (start && (!p->wlan_channel || !p->wlan_framed)))
+        return 0;
+    if (start)
+        transmit(2407 + 5.0 * p->wlan_channel, p->wlan_dbm);
+    else
+        air.tx_on = 0;
+    return 1;
+}
+
+/* ---- Bluetooth: channel n is 2402 + n MHz; the power level is in dBm */
+unsigned char QLIB_FTM_BT_HCI_Reset(void *h)
+{
+    PHONE(h);
+    if (p->bt)
+        air.tx_on = 0;
+    return 1;
+}
+
+unsigned char QLIB_FTM_BT_SET_LegacyLoggingMode(void *h, int enable)
+{
+    PHONE(h);
+    return p->mode == 3;
+}
+
+unsigned char QLIB_FTM_BT_Enable_Bluetooth(void *h)
+{
+    PHONE(h);
+    p->bt = p->mode == 3;
+    return p->bt;
+}
+
+unsigned char QLIB_FTM_BT_SET_CHIP_ID(void *h, int chip)
+{
+    PHONE(h);
+    return p->bt;
+}
+
+unsigned char QLIB_FTM_BT_PROD_TEST_SUBCOMMAND_TEST_TX(void *h, const unsigned char *hop_channels, unsigned char pattern,
+    unsigned char packet_type, unsigned char whitening, unsigned char power, unsigned char high_gain,
+    const unsigned char *address, unsigned char hopping, unsigned short payload, unsigned char lt_address)
+{
+    PHONE(h);
+    if (!p->bt || hop_channels[0] > 78 || pattern > 4 || packet_type > 15)
+        return 0;
+    transmit(2402 + hop_channels[0], power > 10 ? 10 : power);
+    return 1;
+}
+
+unsigned char QLIB_FTM_BT_PROD_TEST_SUBCOMMAND_TEST_STOP(void *h)
+{
+    PHONE(h);
+    air.tx_on = 0;
+    return p->bt;
 }
