@@ -32,19 +32,13 @@ namespace Tests
                 Environment.SetEnvironmentVariable(name, null);
         }
 
-        private static string[][] Rows(Station station)
-        {
-            var grid = (ListView)station.Field("DisplayTestResult");
-            return station.Get(() => grid.Items.Cast<ListViewItem>().Select(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray()).ToArray());
-        }
-
         [Fact]
         public void EveryBlockIsMeasuredJudgedAndStored()
         {
             using (var station = new Station(Rf))
             {
                 station.Run();
-                string[][] rows = Rows(station);
+                string[][] rows = station.Rows();
                 string log = File.ReadAllText(Directory.GetFiles(Path.Combine(report, "Pass")).Single());
                 Assert.True(rows.Length == 17, log);
                 Assert.All(rows, r => Assert.Equal("PASS", r[4]));
@@ -66,7 +60,7 @@ namespace Tests
             using (var station = new Station("Config_Name=Config_RF_Test_Edited.xml", "Callbox_enable=True", "Callbox_address=20", "Fail_Stop=True"))
             {
                 station.Run();
-                string[] last = Rows(station).Last();
+                string[] last = station.Rows().Last();
                 Assert.Equal(new[] { "WCDMA_B1_MaxPower", "FAIL" }, new[] { last[0], last[4] });
                 Assert.Equal(System.Drawing.Color.Red, station.Get(() => ((ListView)station.Field("DisplayTestResult")).Items.Cast<ListViewItem>().Last().BackColor));
                 Assert.Equal("WCDMA_B1_MaxPower", station.Get(() => station.Form.toolStripErrorCode.Text));
@@ -97,7 +91,7 @@ namespace Tests
                     Assert.False(new CMW500(station.Form).InitCableLoss());
                     station.Run();
                     Assert.Equal("FAIL", station.Field("TotalTestResult"));
-                    Assert.Empty(Rows(station));
+                    Assert.Empty(station.Rows());
                 }
                 finally
                 {
@@ -122,14 +116,14 @@ namespace Tests
                 Assert.False(judge("10.01", "5", "10"));
                 Assert.False(judge("", "5", "10"));
                 Assert.False(judge("*", "5", "10"));
-                Assert.Equal(new[] { "P", "F", "5.00", "10.01", "999999.00", "999999.00" }, Rows(station).Select(r => r[1]));
-                Assert.Equal(new[] { "PASS", "FAIL", "PASS", "FAIL", "FAIL", "FAIL" }, Rows(station).Select(r => r[4]));
+                Assert.Equal(new[] { "P", "F", "5.00", "10.01", "999999.00", "999999.00" }, station.Rows().Select(r => r[1]));
+                Assert.Equal(new[] { "PASS", "FAIL", "PASS", "FAIL", "FAIL", "FAIL" }, station.Rows().Select(r => r[4]));
                 Assert.Equal("E1", station.Get(() => station.Form.toolStripErrorCode.Text));
 
                 // Text that is no number is neither shown nor stored; limits that are no number fail.
                 Assert.False(judge("n/a", "5", "10"));
                 Assert.False(judge("7", "low", "10"));
-                Assert.Equal(6, Rows(station).Length);
+                Assert.Equal(6, station.Rows().Length);
                 Assert.Equal(6, Station.Count("1 = 1"));
 
                 station.Form.Config_Parameter.Fail_Stop = false;

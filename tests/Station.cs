@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -82,6 +83,13 @@ namespace Tests
                 db.Open();
                 return (long)new SqliteCommand("select count(*) from TestResults where " + where, db).ExecuteScalar();
             }
+        }
+
+        /// <summary>The result grid's rows: item, result, low limit, high limit, status, unit.</summary>
+        public string[][] Rows()
+        {
+            var grid = (ListView)Field("DisplayTestResult");
+            return Get(() => grid.Items.Cast<ListViewItem>().Select(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray()).ToArray());
         }
 
         public T Get<T>(Func<T> read)

@@ -40,12 +40,6 @@ namespace Tests
                 Environment.SetEnvironmentVariable(name, null);
         }
 
-        private static string[][] Rows(Station station)
-        {
-            var grid = (ListView)station.Field("DisplayTestResult");
-            return station.Get(() => grid.Items.Cast<ListViewItem>().Select(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray()).ToArray());
-        }
-
         [Fact]
         public void EveryBlockRunsThroughTheTester()
         {
@@ -54,7 +48,7 @@ namespace Tests
                 station.Run();
                 string log = File.ReadAllText(Directory.GetFiles(Path.Combine(report, "Pass")).Single());
                 Assert.Contains("Send command pass. return = user", log);
-                string[][] rows = Rows(station);
+                string[][] rows = station.Rows();
                 Assert.Equal(new[] { "GPS_CNo", "GPS_FreqOffset", "Wifi_CH6_Power", "Wifi_CH6_EVM", "Wifi_CH6_FreqError", "BT_CH39_Power", "BT_CH39_FreqDev", "BT_CH39_DeltaF1Average" },
                     rows.Select(r => r[0]));
                 Assert.All(rows, r => Assert.Equal("PASS", r[4]));
@@ -86,7 +80,7 @@ namespace Tests
                 string log = File.ReadAllText(Directory.GetFiles(Path.Combine(report, "Fail")).Single());
                 Assert.Contains("Send command overtime", log);
                 Assert.Equal("ADB-CMD", station.Get(() => station.Form.toolStripErrorCode.Text));
-                Assert.Empty(Rows(station));
+                Assert.Empty(station.Rows());
             }
         }
 
