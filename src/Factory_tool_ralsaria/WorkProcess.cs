@@ -73,6 +73,8 @@ namespace Factory_tool_ralsaria
         {
             if (!ReadPhoneNumbers())
                 return false;
+            if (m_form.Config_Parameter.Database_enable && !CheckBeforeStation())
+                return false;
             XmlDocument doc = new XmlDocument();
             doc.XmlResolver = null;
             doc.Load(Environment.CurrentDirectory + "\\config\\" + m_form.Config_Parameter.Config_Name);
@@ -160,6 +162,27 @@ namespace Factory_tool_ralsaria
         {
             XmlAttribute attribute = item.Attributes[name];
             return attribute == null ? "" : attribute.Value;
+        }
+
+        /// <summary>
+        /// Asks the MES whether the unit passed the station before this one on its route.
+        /// </summary>
+        private bool CheckBeforeStation()
+        {
+            Config config = m_form.Config_Parameter;
+            DataBaseHelper.DbHerlpClass mes = new DataBaseHelper.DbHerlpClass();
+            bool passed = mes.ConnectToSql(config.m_strSever, config.m_strUser, config.m_strPassword, config.m_strDatabase)
+                && mes.CheckBeforeStation(m_form.ReadUUTNumber(), 0, m_form.station);
+            if (mes.isConnected)
+                mes.ReleaseConnect();
+            if (!passed)
+            {
+                m_form.AddStringtoLog("Check before station fail", MessageType.LOG_ERROR);
+                m_form.ShowErrorCode("MES-Before");
+                return false;
+            }
+            m_form.AddStringtoLog("Check before station pass", MessageType.LOG_NORMAL);
+            return true;
         }
 
         private bool ReadPhoneNumbers()
