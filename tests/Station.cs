@@ -50,7 +50,7 @@ namespace Tests
             Directory.SetCurrentDirectory(Folder);
             string path = Path.Combine(Folder, "config", "Config.xml");
             if (shippedConfig == null)
-                shippedConfig = File.ReadAllText(path);
+                shippedConfig = File.ReadAllText(Path.Combine(Folder, "..", "..", "..", "..", "src", "Factory_tool_ralsaria", "config", "Config.xml"));
             var doc = new XmlDocument();
             doc.LoadXml(shippedConfig);
             foreach (string pair in pairs)
@@ -117,9 +117,13 @@ namespace Tests
             return Get(() => typeof(Ralsaria).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(Form, args));
         }
 
-        /// <summary>Clicks Start and waits until the run's counters change.</summary>
+        /// <summary>
+        /// Clicks Start and waits until the run's counters change. Runs start a second apart, as
+        /// their log files are named by the second they end in.
+        /// </summary>
         public void Run(int seconds = 120)
         {
+            Thread.Sleep(1000);
             string before = Text("TotalCount");
             Do(() => ((Button)Field("Start")).PerformClick());
             WaitFor(() => Text("TotalCount") != before, seconds);

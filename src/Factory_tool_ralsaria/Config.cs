@@ -18,6 +18,8 @@ namespace Factory_tool_ralsaria
         public string Callbox_name = "";
         public string Callbox_address = "";
         public string Callbox_port = "0";
+        public string PowerSupply_address = "";
+        public string PowerSupply_port = "0";
         public string WCN_name = "";
         public string WCN_IP = "";
         public string m_strSever = "";

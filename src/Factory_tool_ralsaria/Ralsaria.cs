@@ -729,6 +729,7 @@ namespace Factory_tool_ralsaria
         public string linenumber = null;
         public string host = null;
 		public string SWVersion = "Ver";
+        public ushort AutoStartPort = 0;
         public Config Config_Parameter = new Config();
         private string ReportFileName = "";
 
@@ -842,6 +843,8 @@ namespace Factory_tool_ralsaria
                     OrderName.Items.AddRange(m_OderName.Split(new Char[] { ',' }, StringSplitOptions.RemoveEmptyEntries));
             }
             TestStatus.Image = global::Factory_tool_ralsaria.Properties.Resources.ready;
+            if (Config_Parameter.Auto_Enable)
+                new Thread(threadForAutoStart).Start();
 		}
 
         public bool InitDatabase()
@@ -932,6 +935,7 @@ namespace Factory_tool_ralsaria
 								// example, "... (COM12)" gives "12".
 								port = Hardinfo.FriendlyName.Substring(Hardinfo.FriendlyName.IndexOf("(COM") + 4);
 								port = port.Substring(0, port.IndexOf(")"));
+								AutoStartPort = Convert.ToUInt16(port);
 								stopthread = true;
 							
 								break;

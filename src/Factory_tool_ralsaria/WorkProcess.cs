@@ -46,12 +46,24 @@ namespace Factory_tool_ralsaria
         public virtual bool GPS_test() { return true; }
 
         /// <summary>
-        /// Connects the phone (QPHONEMS, the port it answers on) and readies the instruments.
+        /// Connects the phone (QPHONEMS: on the port auto start found, else the first that answers)
+        /// and readies the instruments.
         /// </summary>
         public bool Initial()
         {
             m_form.AddStringtoLog("Connect phone", MessageType.LOG_NORMAL);
-            if (!m_qmsl.Connect(ref port, 0))
+            bool connected;
+            uint mode = 0;
+            if (m_form.AutoStartPort != 0)
+            {
+                // the port that auto start found the phone's diag port on
+                m_qmsl.ConnectPhoneatPort(m_form.AutoStartPort);
+                connected = m_qmsl.GetPhoneMode(ref mode) == 1;
+                port = connected ? m_form.AutoStartPort : (ushort)0;
+            }
+            else
+                connected = m_qmsl.Connect(ref port, 0);
+            if (!connected)
             {
                 m_form.AddStringtoLog("Connect phone fail, port = " + port, MessageType.LOG_ERROR);
                 m_form.ShowErrorCode("Port-QMSL");
@@ -105,7 +117,55 @@ namespace Factory_tool_ralsaria
                     return false;
                 }
             }
+            if (m_form.Config_Parameter.Current_enable)
+                return CurrentTest();
             return true;
+        }
+
+        /// <summary>
+        /// The bands checked in the form's tree: for each, the phone transmits on its channel and
+        /// the power supply measures the current, judged against the band's limit in mA. A band
+        /// over its limit fails the run.
+        /// </summary>
+        public bool CurrentTest()
+        {
+            Config config = m_form.Config_Parameter;
+            PowerSupply_2306 supply = new PowerSupply_2306();
+            if (!supply.InitPowerSupply(config.PowerSupply_address, config.PowerSupply_port))
+            {
+                m_form.AddStringtoLog("Power supply not found: " + supply.Info, MessageType.LOG_ERROR);
+                m_form.ShowErrorCode("PS-Init");
+                return false;
+            }
+            supply.SetVoltLevel(3.8);
+            supply.SetCurrentLevel(3);
+            supply.SetOutputState("ON");
+            if (!Set_Mode_online(false))
+                return false;
+            string[] techs = { "GSM", "WCDMA", "LTE", "CDMA", "TDSCDMA" };
+            string[][] bands = { config.gsm_band, config.wcdma_band, config.lte_band, config.cdma_band, config.tdscdma_band };
+            int[][] channels = { config.gsm_chan, config.wcdma_chan, config.lte_chan, config.cdma_chan, config.tdscdma_chan };
+            string[][] limits = { config.gsm_spc, config.wcdma_spc, config.lte_spc, config.cdma_spc, config.tdscdma_spc };
+            bool pass = true;
+            config.bands_run = 0;
+            for (int i = 0; i < techs.Length; i++)
+                for (int k = 0; k < config.num[i]; k++)
+                {
+                    string tech = techs[i], band = bands[i][k], channel = channels[i][k].ToString();
+                    double amps = 0;
+                    bool transmitting = m_qmsl.FTMSetMode(tech, band) && m_qmsl.FTMSetChan(channels[i][k]) && m_qmsl.FTMSetTxON() == 1;
+                    if (transmitting)
+                        supply.GetCurrentMeas(ref amps);
+                    m_qmsl.FTMSetTxOFF();
+                    config.bands_run++;
+                    string name = tech + "_" + band + "_Current", result = transmitting ? (amps * 1000).ToString("F1") : "";
+                    string low = "0", high = limits[i][k], unit = "mA", code = "Current-" + band, comment = "", level = "";
+                    m_form.AddStringtoLog(tech + " " + band + " " + channel + ": " + result + " mA, limit " + high + " mA", MessageType.LOG_NORMAL);
+                    pass &= transmitting && amps * 1000 <= Convert.ToDouble(high);
+                    if (!m_form.DeterminePassFailForSubTests(ref name, ref result, ref low, ref high, ref unit, ref code, ref comment, ref tech, ref level, ref level, channel, band, channel))
+                        return false;
+                }
+            return pass;
         }
 
         /// <summary>

@@ -82,7 +82,7 @@ namespace Ivi.Visa.Interop
 
         public static Instrument Create(string model)
         {
-            Instrument instrument = model == "CMW500" ? new Cmw500() : new Instrument();
+            Instrument instrument = model == "CMW500" ? new Cmw500() : model == "2306" ? new PowerSupply2306() : new Instrument();
             instrument.Identity = "Stand-in," + model + ",0,1.0";
             return instrument;
         }
@@ -201,6 +201,34 @@ namespace Ivi.Visa.Interop
             double evm = 100 * Math.Sqrt(Math.Pow(10, -snr / 10) + Math.Pow(10, -4));
             double quality = tech == "GSM" ? evm * 180 / Math.PI / 100 : evm;
             return string.Format(CultureInfo.InvariantCulture, "0,{0:F2},{1:F0},{2:F2}", dbm + eatt, offset * 1e6, quality);
+        }
+    }
+
+    /// <summary>
+    /// The 2306 power supply feeding the phone: OUTP:STAT ON|OFF, VOLT (V) and CURR (the current
+    /// limit, A). The phone draws constant power (its current at 3.8 V, from the phone stand-in);
+    /// MEAS:CURR? and MEAS:VOLT? give what flows, held at the limit by a falling voltage.
+    /// </summary>
+    public class PowerSupply2306 : Instrument
+    {
+        [DllImport("libqmsl.so")]
+        private static extern double AIR_PhoneCurrent();
+
+        protected override string Query(string query)
+        {
+            string upper = query.ToUpperInvariant();
+            if (upper != "MEAS:CURR?" && upper != "MEAS:VOLT?")
+                return base.Query(query);
+            string state;
+            double volts = Settings.TryGetValue("OUTP:STAT", out state) && state == "ON" ? Number("VOLT", 0) : 0;
+            double amps = volts > 0 ? AIR_PhoneCurrent() / 1000 * 3.8 / volts : 0;
+            double limit = Number("CURR", double.MaxValue);
+            if (amps > limit)
+            {
+                volts *= limit / amps;
+                amps = limit;
+            }
+            return (upper == "MEAS:CURR?" ? amps : volts).ToString("F4", CultureInfo.InvariantCulture);
         }
     }
 }

@@ -25,14 +25,17 @@ typedef struct {
     int wlan_framed;   /* a TX frame is set */
     double wlan_dbm;
     int bt;            /* Bluetooth enabled */
+    int rf_mode;       /* FTM RF mode id */
+    unsigned short rf_channel;
 } phone_t;
 
 /* The air: what the phone transmits and what the instruments' generator sends. */
 static struct {
     int tx_on;
+    double tx_duty; /* share of the time it sends: 1/8 for a GSM burst */
     double tx_mhz, tx_dbm;
     double gen_mhz, gen_dbm;
-} air = { 0, 0, 0, 0, -200 };
+} air = { 0, 1, 0, 0, 0, -200 };
 
 static double path_loss(void)
 {
@@ -63,9 +66,17 @@ static double received_dbm(double mhz)
     return air.gen_dbm - path_loss();
 }
 
+/* What the phone draws from its supply at 3.8 V (mA): 45 mA, and the transmitter's output over a
+ * power amplifier of 50 % efficiency. The power supply stand-in reads it. */
+double AIR_PhoneCurrent(void)
+{
+    return 45 + (air.tx_on ? pow(10, air.tx_dbm / 10) * air.tx_duty / 0.5 / 3.8 : 0);
+}
+
 static void transmit(double mhz, double dbm)
 {
     air.tx_on = 1;
+    air.tx_duty = 1;
     air.tx_mhz = mhz;
     air.tx_dbm = dbm;
 }
@@ -641,4 +652,58 @@ unsigned char QLIB_FTM_BT_PROD_TEST_SUBCOMMAND_TEST_STOP(void *h)
     PHONE(h);
     air.tx_on = 0;
     return p->bt;
+}
+
+/* ---- FTM RF: a mode id (band) and a channel, then the transmitter at the band's maximum:
+ * GSM 33 dBm low bands, 30 dBm high bands, in bursts; the others 23 dBm. */
+typedef struct { int mode; unsigned short band; } rf_mode_t;
+static const rf_mode_t rf_modes[] = {
+    {18, 4}, {10, 0}, {11, 2}, {12, 3},                                      /* GSM */
+    {9, 100}, {16, 101}, {28, 103}, {22, 104}, {29, 107},                    /* WCDMA */
+    {34, 900}, {43, 901}, {44, 902}, {42, 903}, {45, 904}, {35, 906}, {47, 907}, {50, 911},
+    {36, 912}, {37, 916}, {55, 918}, {56, 919}, {38, 937}, {74, 938}, {39, 939}, {76, 940}, /* LTE */
+    {5, 200}, {6, 201},                                                     /* CDMA */
+    {90, 1001}, {91, 1006},                                                 /* TD-SCDMA */
+    {0, 0}};
+
+unsigned char QLIB_FTM_SET_MODE(void *h, short mode)
+{
+    PHONE(h);
+    for (int i = 0; rf_modes[i].mode; i++)
+        if (rf_modes[i].mode == mode && p->mode == 3) {
+            p->rf_mode = mode;
+            return 1;
+        }
+    return 0;
+}
+
+unsigned char QLIB_FTM_SET_CHAN(void *h, unsigned short channel)
+{
+    PHONE(h);
+    p->rf_channel = channel;
+    return p->rf_mode != 0;
+}
+
+unsigned char QLIB_FTM_SET_TX_ON(void *h)
+{
+    PHONE(h);
+    for (int i = 0; rf_modes[i].mode; i++)
+        if (rf_modes[i].mode == p->rf_mode) {
+            unsigned short band = rf_modes[i].band;
+            double mhz = channel_mhz(band, p->rf_channel, 1);
+            if (mhz <= 0)
+                return 0;
+            transmit(mhz, band <= 4 ? (band == 2 || band == 3 ? 30 : 33) : 23);
+            if (band <= 4)
+                air.tx_duty = 1.0 / 8;
+            return 1;
+        }
+    return 0;
+}
+
+unsigned char QLIB_FTM_SET_TX_OFF(void *h)
+{
+    PHONE(h);
+    air.tx_on = 0;
+    return 1;
 }
