@@ -1,10 +1,10 @@
 /* Stand-in for the Qualcomm QMSL library (QMSL_MSVC10R.dll): the phone under test is a device
- * that can't be had here. It sits on the COM port named by QMSL_PHONE_PORT (none when unset);
- * its NV items live in the text file QMSL_PHONE_DIR/COM<port>.nv, one "item: hex bytes" a line.
- * Each handle keeps its connection, the phone's mode and its radio: what it transmits and what
- * it receives go through the "air" below, which the instrument stand-ins of Ivi.Visa.Interop
- * share (AIR_*), across a fixture of RF_PATH_LOSS dB (0 when unset). Only the QLIB_* calls that
- * the station makes are exported. */
+ * that can't be had here. It sits on the COM port named by QMSL_PHONE_PORT or by the file
+ * QMSL_PHONE_DIR/port (none when neither names one); its NV items live in the text file
+ * QMSL_PHONE_DIR/COM<port>.nv, one "item: hex bytes" a line. Each handle keeps its connection,
+ * the phone's mode and its radio: what it transmits and what it receives go through the "air"
+ * below, which the instrument stand-ins of Ivi.Visa.Interop share (AIR_*), across a fixture of
+ * RF_PATH_LOSS dB (0 when unset). Only the QLIB_* calls that the station makes are exported. */
 #include <math.h>
 #include <stdio.h>
 #include <stdlib.h>
@@ -83,10 +83,23 @@ static void transmit(double mhz, double dbm)
 
 static unsigned char library_mode;
 
+/* QMSL_PHONE_PORT, else the number in the file QMSL_PHONE_DIR/port, read at each connect so
+ * that removing the file unplugs the phone; 0 is no phone. */
 static unsigned short phone_port(void)
 {
-    const char *port = getenv("QMSL_PHONE_PORT");
-    return port ? (unsigned short)atoi(port) : 0;
+    const char *port = getenv("QMSL_PHONE_PORT"), *dir = getenv("QMSL_PHONE_DIR");
+    char path[4096];
+    int number = 0;
+    if (port)
+        return (unsigned short)atoi(port);
+    snprintf(path, sizeof path, "%s/port", dir ? dir : ".");
+    FILE *f = fopen(path, "r");
+    if (f) {
+        if (fscanf(f, "%d", &number) != 1)
+            number = 0;
+        fclose(f);
+    }
+    return (unsigned short)number;
 }
 
 static void nv_path(const phone_t *p, char *path, size_t size)
