@@ -49,7 +49,7 @@ namespace Tests
         [Fact]
         public void ConnectsOnlyToThisMachineWithAUser()
         {
-            Assert.False(db.ConnectToSql("10.0.0.1", "station", "station", "mes"));
+            Assert.False(db.ConnectToSql("mes.elsewhere", "station", "station", "mes"));
             Assert.False(db.ConnectToSql("localhost", "station", "wrong", "mes"));
             Assert.False(db.ConnectToSql("localhost", "station", "station", "nomes"));
             Assert.True(Connect());
