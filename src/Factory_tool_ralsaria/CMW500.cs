@@ -12,7 +12,6 @@ namespace Factory_tool_ralsaria
     class CMW500 : RFtest
     {
         private GPIBClass CallBox = new GPIBClass();
-        private string[] Measurement;
 
         public CMW500(Ralsaria rf_form)
             : base(rf_form)
@@ -58,6 +57,17 @@ namespace Factory_tool_ralsaria
         }
 
         /// <summary>
+        /// The generator on at mhz, level dBm at the phone through a cable of loss dB.
+        /// </summary>
+        private void Generate(double mhz, string loss, string level)
+        {
+            CallBox.SendCommand("SOUR:GPRF:GEN:RFS:FREQ " + Number(mhz * 1e6));
+            CallBox.SendCommand("SOUR:GPRF:GEN:RFS:EATT " + loss);
+            CallBox.SendCommand("SOUR:GPRF:GEN:RFS:LEV " + level);
+            CallBox.SendCommand("SOUR:GPRF:GEN:STAT ON");
+        }
+
+        /// <summary>
         /// Generator on the downlink at OLVL and analyzer on the uplink expecting ILVL, each with
         /// the loss at its frequency.
         /// </summary>
@@ -67,10 +77,7 @@ namespace Factory_tool_ralsaria
             {
                 double dl = Convert.ToDouble(GetFreqFromChannel(tech, BC, Channel, false));
                 double ul = Convert.ToDouble(GetFreqFromChannel(tech, BC, Channel, true));
-                CallBox.SendCommand("SOUR:GPRF:GEN:RFS:FREQ " + Number(dl * 1e6));
-                CallBox.SendCommand("SOUR:GPRF:GEN:RFS:EATT " + Number(CableLoss(dl, main, true)));
-                CallBox.SendCommand("SOUR:GPRF:GEN:RFS:LEV " + OLVL);
-                CallBox.SendCommand("SOUR:GPRF:GEN:STAT ON");
+                Generate(dl, Number(CableLoss(dl, main, true)), OLVL);
                 CallBox.SendCommand("CONF:" + scpiTech + ":MEAS:RFS:FREQ " + Number(ul * 1e6));
                 CallBox.SendCommand("CONF:" + scpiTech + ":MEAS:RFS:EATT " + Number(CableLoss(ul, main, false)));
                 CallBox.SendCommand("CONF:" + scpiTech + ":MEAS:RFS:ENP " + ILVL);
@@ -93,21 +100,21 @@ namespace Factory_tool_ralsaria
         private bool Judge(string tech, string scpiTech, string rxLevel)
         {
             CallBox.SendCommand("INIT:" + scpiTech + ":MEAS:MEV");
-            Measurement = CallBox.ReadWrite("FETC:" + scpiTech + ":MEAS:MEV?").Split(',');
-            m_form.AddStringtoLog(scpiTech + " measured " + string.Join(",", Measurement) + ", Rx " + rxLevel, MessageType.LOG_NORMAL);
+            string[] measurement = CallBox.ReadWrite("FETC:" + scpiTech + ":MEAS:MEV?").Split(',');
+            m_form.AddStringtoLog(scpiTech + " measured " + string.Join(",", measurement) + ", Rx " + rxLevel, MessageType.LOG_NORMAL);
+            string dlch = GETDL(tech, Convert.ToUInt16(Channel), BC).ToString();
             for (int j = 0; j < TestName.Length; j++)
             {
                 if (!Enable[j])
                     continue;
                 string name = TestName[j].ToUpperInvariant();
                 string result = "";
-                if (name.Contains("POWER")) result = Measurement[1];
-                else if (name.Contains("FREQ")) result = Measurement[2];
-                else if (name.Contains("EVM") || name.Contains("PHASE")) result = Measurement[3];
+                if (name.Contains("POWER")) result = measurement[1];
+                else if (name.Contains("FREQ")) result = measurement[2];
+                else if (name.Contains("EVM") || name.Contains("PHASE")) result = measurement[3];
                 else if (name.Contains("RX")) result = rxLevel;
                 ErrorCode = TestName[j];
                 string comment = "";
-                string dlch = GETDL(tech, Convert.ToUInt16(Channel), BC).ToString();
                 if (!m_form.DeterminePassFailForSubTests(ref TestName[j], ref result, ref Lowspc[j], ref Highspc[j], ref Unit[j], ref ErrorCode,
                     ref comment, ref Technology, ref OLVL, ref ILVL, Channel, BC, dlch))
                 {
@@ -204,10 +211,7 @@ namespace Factory_tool_ralsaria
         /// </summary>
         public override bool GPS_CW_Send()
         {
-            CallBox.SendCommand("SOUR:GPRF:GEN:RFS:FREQ " + Number((1575.42 + GPS_Offset) * 1e6));
-            CallBox.SendCommand("SOUR:GPRF:GEN:RFS:EATT " + GPS_Loss);
-            CallBox.SendCommand("SOUR:GPRF:GEN:RFS:LEV " + Number(GPS_OLVL));
-            CallBox.SendCommand("SOUR:GPRF:GEN:STAT ON");
+            Generate(1575.42 + GPS_Offset, GPS_Loss, Number(GPS_OLVL));
             m_form.AddStringtoLog("GPS CW sent: " + GPS_OLVL + " dBm", MessageType.LOG_NORMAL);
             return true;
         }

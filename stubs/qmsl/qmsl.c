@@ -81,8 +81,6 @@ static void transmit(double mhz, double dbm)
     air.tx_dbm = dbm;
 }
 
-static unsigned char library_mode;
-
 /* QMSL_PHONE_PORT, else the number in the file QMSL_PHONE_DIR/port, read at each connect so
  * that removing the file unplugs the phone; 0 is no phone. */
 static unsigned short phone_port(void)
@@ -108,7 +106,8 @@ static void nv_path(const phone_t *p, char *path, size_t size)
     snprintf(path, size, "%s/COM%u.nv", dir ? dir : ".", p->port);
 }
 
-void QLIB_SetLibraryMode(unsigned char use_qpst) { library_mode = use_qpst; }
+/* QPST or QPHONEMS: the stand-in phone answers either way. */
+void QLIB_SetLibraryMode(unsigned char use_qpst) { }
 
 void QLIB_GetLibraryVersion(char *version) { strcpy(version, "Stand-in QMSL 1.0"); }
 
