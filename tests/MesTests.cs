@@ -144,11 +144,7 @@ namespace Tests
         public void TheStationListsOrdersAndRecordsItsRun()
         {
             Station.NewDatabase();
-            string phone = Path.Combine(Station.Folder, "phone");
-            Directory.CreateDirectory(phone);
-            File.WriteAllText(Path.Combine(phone, "COM7.nv"), "550: 08 3A 15 32 54 76 98 10 52\n2497: 50 53 4E 32 30 32 36 31 32 31 33 30 30 31\n2499: 00\n6853: 00\n");
-            Environment.SetEnvironmentVariable("QMSL_PHONE_DIR", phone);
-            Environment.SetEnvironmentVariable("QMSL_PHONE_PORT", "7");
+            Station.Phone(7, "PSN20261213001");
             try
             {
                 using (var station = new Station("Database_enable=True", "Station_name=GSM"))

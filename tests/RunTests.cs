@@ -17,10 +17,7 @@ namespace Tests
             Station.NewDatabase();
             if (Directory.Exists(phone)) Directory.Delete(phone, true);
             if (Directory.Exists(report)) Directory.Delete(report, true);
-            Directory.CreateDirectory(phone);
-            File.WriteAllText(Path.Combine(phone, "COM7.nv"), "550: 08 3A 15 32 54 76 98 10 52\n2497: 50 53 4E 31\n2499: 00\n6853: 00\n");
-            Environment.SetEnvironmentVariable("QMSL_PHONE_DIR", phone);
-            Environment.SetEnvironmentVariable("QMSL_PHONE_PORT", "7");
+            Station.Phone(7, "PSN1");
         }
 
         public void Dispose()

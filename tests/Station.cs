@@ -62,6 +62,19 @@ namespace Tests
             doc.Save(path);
         }
 
+        /// <summary>
+        /// Puts the stand-in phone on COM port: its IMEI, the serial psn and the empty flag items.
+        /// </summary>
+        public static void Phone(int port, string psn)
+        {
+            string phone = Path.Combine(Folder, "phone");
+            Directory.CreateDirectory(phone);
+            string serial = string.Join(" ", System.Text.Encoding.ASCII.GetBytes(psn).Select(b => b.ToString("X2")));
+            File.WriteAllText(Path.Combine(phone, "COM" + port + ".nv"), "550: 08 3A 15 32 54 76 98 10 52\n2497: " + serial + "\n2499: 00\n6853: 00\n");
+            Environment.SetEnvironmentVariable("QMSL_PHONE_DIR", phone);
+            Environment.SetEnvironmentVariable("QMSL_PHONE_PORT", port.ToString());
+        }
+
         /// <summary>A new database\Results.mdb from the shipped schema, holding rows empty results.</summary>
         public static void NewDatabase(int rows = 0)
         {

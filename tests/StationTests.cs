@@ -17,12 +17,8 @@ namespace Tests
         public StationTests()
         {
             Station.NewDatabase();
-            string phone = Path.Combine(Station.Folder, "phone");
-            Directory.CreateDirectory(phone);
-            File.WriteAllText(Path.Combine(phone, "COM9.nv"), "550: 08 3A 15 32 54 76 98 10 52\n2497: 50 53 4E 39\n2499: 00\n6853: 00\n");
+            Station.Phone(9, "PSN9");
             File.WriteAllText(devices, Hub);
-            Environment.SetEnvironmentVariable("QMSL_PHONE_DIR", phone);
-            Environment.SetEnvironmentVariable("QMSL_PHONE_PORT", "9");
             Environment.SetEnvironmentVariable("SETUPAPI_DEVICES", devices);
             Environment.SetEnvironmentVariable("VISA_INSTRUMENTS", "GPIB0::5::INSTR=2306");
         }

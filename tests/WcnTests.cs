@@ -19,14 +19,10 @@ namespace Tests
         {
             Station.NewDatabase();
             if (Directory.Exists(report)) Directory.Delete(report, true);
-            string phone = Path.Combine(Station.Folder, "phone");
-            Directory.CreateDirectory(phone);
-            File.WriteAllText(Path.Combine(phone, "COM7.nv"), "550: 08 3A 15 32 54 76 98 10 52\n2497: 50 53 4E 31\n2499: 00\n6853: 00\n");
+            Station.Phone(7, "PSN1");
             Directory.CreateDirectory(adbPhone);
             File.WriteAllText(Path.Combine(adbPhone, "build.prop"), "ro.build.type=user\n");
             File.Delete(Path.Combine(adbPhone, ".reboots"));
-            Environment.SetEnvironmentVariable("QMSL_PHONE_DIR", phone);
-            Environment.SetEnvironmentVariable("QMSL_PHONE_PORT", "7");
             Environment.SetEnvironmentVariable("IQ_TESTER", "127.0.0.1");
             Environment.SetEnvironmentVariable("ADB_PHONE", adbPhone);
             Environment.SetEnvironmentVariable("RF_PATH_LOSS", "1");
