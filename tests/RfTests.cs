@@ -44,6 +44,17 @@ namespace Tests
                 Assert.Equal("42.00", rows.First(r => r[0] == "GPS_CNo")[1]);
                 Assert.Equal(17, Station.Count("TestStatus = 'PASS' and BoardNo = 'PSN1' and IMEI = '351234567890125'"));
                 Assert.Equal(1, Station.Count("TestName = 'LTE_B7_MaxPower' and BandNumber = '7' and ULCH = '21100' and DLCH = '3100'"));
+
+                // The run's end turned the call box's generator off: the phone hears no tone on L1.
+                var phone = new QMSLWrapper();
+                ushort port = 0;
+                byte status = 0;
+                double cno = -1;
+                uint offset = 0;
+                phone.Connect(ref port, 0);
+                phone.DIAG_GPS_SA_RF_VERIF_MODE_SWITCH_WithWait(0, ref status);
+                phone.DIAG_GEN8_GET_EMBEDDED_CALCULATED_CTON(0, 1, 1, ref cno, ref offset);
+                Assert.Equal(0, cno);
             }
         }
 

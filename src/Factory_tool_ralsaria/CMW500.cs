@@ -33,6 +33,16 @@ namespace Factory_tool_ralsaria
         }
 
         /// <summary>
+        /// The generator off and the call box's session closed.
+        /// </summary>
+        public override bool Close()
+        {
+            CallBox.SendCommand("SOUR:GPRF:GEN:STAT OFF");
+            CallBox.Close();
+            return true;
+        }
+
+        /// <summary>
         /// The loss at freq (MHz) from the MAIN or DIV table, TX or RX column: linear between the
         /// two rows around it, the end row's value beyond the table.
         /// </summary>

@@ -140,32 +140,39 @@ namespace Factory_tool_ralsaria
             supply.SetVoltLevel(3.8);
             supply.SetCurrentLevel(3);
             supply.SetOutputState("ON");
-            if (!Set_Mode_online(false))
-                return false;
-            string[] techs = { "GSM", "WCDMA", "LTE", "CDMA", "TDSCDMA" };
-            string[][] bands = { config.gsm_band, config.wcdma_band, config.lte_band, config.cdma_band, config.tdscdma_band };
-            int[][] channels = { config.gsm_chan, config.wcdma_chan, config.lte_chan, config.cdma_chan, config.tdscdma_chan };
-            string[][] limits = { config.gsm_spc, config.wcdma_spc, config.lte_spc, config.cdma_spc, config.tdscdma_spc };
-            bool pass = true;
-            config.bands_run = 0;
-            for (int i = 0; i < techs.Length; i++)
-                for (int k = 0; k < config.num[i]; k++)
-                {
-                    string tech = techs[i], band = bands[i][k], channel = channels[i][k].ToString();
-                    double amps = 0;
-                    bool transmitting = m_qmsl.FTMSetMode(tech, band) && m_qmsl.FTMSetChan(channels[i][k]) && m_qmsl.FTMSetTxON() == 1;
-                    if (transmitting)
-                        supply.GetCurrentMeas(ref amps);
-                    m_qmsl.FTMSetTxOFF();
-                    config.bands_run++;
-                    string name = tech + "_" + band + "_Current", result = transmitting ? (amps * 1000).ToString("F1") : "";
-                    string low = "0", high = limits[i][k], unit = "mA", code = "Current-" + band, comment = "", level = "";
-                    m_form.AddStringtoLog(tech + " " + band + " " + channel + ": " + result + " mA, limit " + high + " mA", MessageType.LOG_NORMAL);
-                    pass &= transmitting && amps * 1000 <= Convert.ToDouble(high);
-                    if (!m_form.DeterminePassFailForSubTests(ref name, ref result, ref low, ref high, ref unit, ref code, ref comment, ref tech, ref level, ref level, channel, band, channel))
-                        return false;
-                }
-            return pass;
+            try
+            {
+                if (!Set_Mode_online(false))
+                    return false;
+                string[] techs = { "GSM", "WCDMA", "LTE", "CDMA", "TDSCDMA" };
+                string[][] bands = { config.gsm_band, config.wcdma_band, config.lte_band, config.cdma_band, config.tdscdma_band };
+                int[][] channels = { config.gsm_chan, config.wcdma_chan, config.lte_chan, config.cdma_chan, config.tdscdma_chan };
+                string[][] limits = { config.gsm_spc, config.wcdma_spc, config.lte_spc, config.cdma_spc, config.tdscdma_spc };
+                bool pass = true;
+                config.bands_run = 0;
+                for (int i = 0; i < techs.Length; i++)
+                    for (int k = 0; k < config.num[i]; k++)
+                    {
+                        string tech = techs[i], band = bands[i][k], channel = channels[i][k].ToString();
+                        double amps = 0;
+                        bool transmitting = m_qmsl.FTMSetMode(tech, band) && m_qmsl.FTMSetChan(channels[i][k]) && m_qmsl.FTMSetTxON() == 1;
+                        if (transmitting)
+                            supply.GetCurrentMeas(ref amps);
+                        m_qmsl.FTMSetTxOFF();
+                        config.bands_run++;
+                        string name = tech + "_" + band + "_Current", result = transmitting ? (amps * 1000).ToString("F1") : "";
+                        string low = "0", high = limits[i][k], unit = "mA", code = "Current-" + band, comment = "", level = "";
+                        m_form.AddStringtoLog(tech + " " + band + " " + channel + ": " + result + " mA, limit " + high + " mA", MessageType.LOG_NORMAL);
+                        pass &= transmitting && amps * 1000 <= Convert.ToDouble(high);
+                        if (!m_form.DeterminePassFailForSubTests(ref name, ref result, ref low, ref high, ref unit, ref code, ref comment, ref tech, ref level, ref level, channel, band, channel))
+                            return false;
+                    }
+                return pass;
+            }
+            finally
+            {
+                supply.SetOutputState("OFF");
+            }
         }
 
         /// <summary>
@@ -284,8 +291,7 @@ namespace Factory_tool_ralsaria
         {
             ushort status = 0;
             Array.Clear(data, 0, data.Length);
-            m_qmsl.ReadNV(item, ref data[0], data.Length, ref status);
-            if (status != 0)
+            if (m_qmsl.ReadNV(item, ref data[0], data.Length, ref status) == 0 || status != 0)
             {
                 m_form.AddStringtoLog("Read " + name + " fail", MessageType.LOG_ERROR);
                 m_form.ShowErrorCode("NV-Read");
@@ -324,8 +330,9 @@ namespace Factory_tool_ralsaria
             return true;
         }
 
-        public bool Close()
+        public virtual bool Close()
         {
+            // The base opens no instrument.
             return true;
         }
 
