@@ -336,11 +336,6 @@ namespace DataBaseHelper
             str.Append(',');
             str.Append(MyConvertion.SbyteArrayToString(MainObjectNumber));
             str.Append(',');
-            // FlashType is appended twice, so the line has one more field than the struct has
-            // members and every column after FlashType shifts right by one; anything splitting
-            // this line by position must allow for it.
-            str.Append(MyConvertion.SbyteArrayToString(FlashType));            
-            str.Append(',');
             str.Append(MyConvertion.SbyteArrayToString(FlashType));
             str.Append(',');
             str.Append(MyConvertion.SbyteArrayToString(HwVersion));

@@ -100,21 +100,21 @@ namespace DataBaseHelper
         public sbyte[] IMEI2;
 
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 21)]
-        sbyte[] IMEI3;
+        public sbyte[] IMEI3;
 
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 21)]
-        sbyte[] IMEI4;
+        public sbyte[] IMEI4;
 
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 21)]
-        sbyte[] BtMac;
+        public sbyte[] BtMac;
 
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 21)]
-        sbyte[] WifiMac;
+        public sbyte[] WifiMac;
 
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 31)]
-        sbyte[] CustomizeSN;
+        public sbyte[] CustomizeSN;
 
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 21)]
-        sbyte[] MEID;
+        public sbyte[] MEID;
     }
 }

@@ -345,15 +345,10 @@ namespace DataBaseHelper
         [DllImport("\\dll\\SqlServerDll.dll", CallingConvention = CallingConvention.Cdecl)]
         public static extern bool SqlConnect(sbyte[] szUser, sbyte[] szPassword, sbyte[] szServer, sbyte[] szDatabase);
 
-        /// <summary>
-        /// No calling convention is given for this entry point or the next one, so the platform
-        /// default applies (stdcall on 32-bit Windows), unlike the Cdecl used everywhere else in
-        /// this class. The convention must match how the native function is exported.
-        /// </summary>
-        [DllImport("\\dll\\SqlServerDll.dll")]
+        [DllImport("\\dll\\SqlServerDll.dll", CallingConvention = CallingConvention.Cdecl)]
         public static extern int SqlWriteCurrentStruct(sbyte[] szPcbSN, sbyte[] szFlag, CURRENTINFO_STRUCT currentinfo, sbyte[] szLine);
 
-        [DllImport("\\dll\\SqlServerDll.dll")]
+        [DllImport("\\dll\\SqlServerDll.dll", CallingConvention = CallingConvention.Cdecl)]
         public static extern int SqlWriteCurrentStatistic(sbyte[] szPcbSN, sbyte[] szFlag, CURRENTINFO_STRUCT currentinfo, sbyte[] szLine);
 
         /// <summary>
