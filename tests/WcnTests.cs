@@ -97,6 +97,7 @@ namespace Tests
                 File.Delete(Path.Combine(Station.Folder, "build.copy"));
                 Assert.True(adb.AdbPull("build.prop", "build.copy"));
                 Assert.True(File.Exists(Path.Combine(Station.Folder, "build.copy")));
+                Assert.False(adb.AdbPull("no.such", "build.copy"));
             }
         }
     }

@@ -80,6 +80,7 @@ namespace Factory_tool_ralsaria
                     // Contains throws and the outer catch reports Port-ADB.
                     mStr = p.StandardOutput.ReadLine();
                     p.WaitForExit();
+                    p.Close();
 
                     if (mStr.Contains("device"))
                     {
@@ -138,6 +139,9 @@ namespace Factory_tool_ralsaria
             p.StartInfo.RedirectStandardError = true;
             p.StartInfo.CreateNoWindow = true;
             p.Start();
+            // Its output is read and dropped, so a long one can't fill the pipe and block it.
+            p.BeginOutputReadLine();
+            p.BeginErrorReadLine();
         }
 
         private bool AdbPush(string filename,string path)
@@ -172,7 +176,7 @@ namespace Factory_tool_ralsaria
             output = p.StandardOutput.ReadToEnd();
 
             p.WaitForExit();
-            return true;
+            return p.ExitCode == 0;
         }
 
         /// <summary>

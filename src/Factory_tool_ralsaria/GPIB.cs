@@ -63,7 +63,6 @@ namespace Factory_tool_ralsaria
                 {
                     String instr = "GPIB" + port1[i] + "::" + address1[i] + "::INSTR";
 
-                    rm[0].Open(instr, AccessMode.NO_LOCK, 60000, "");
                     GPIBequip[i].IO = (IMessage)rm[i].Open(instr, AccessMode.NO_LOCK, 60000, "");
                     GPIBequip[i].WriteString("*IDN?", true); //*IDN询问测试仪表身份
                     // Overwritten on each pass, so after a success Info holds only the last
@@ -121,7 +120,7 @@ namespace Factory_tool_ralsaria
             // Release the communications interface.
             try
             {
-                Marshal.ReleaseComObject(GPIBequip);
+                Marshal.ReleaseComObject(GPIBequip[number]);
                 
             }
             catch
@@ -133,7 +132,7 @@ namespace Factory_tool_ralsaria
             // Release the resource manager.
             try
             {
-                Marshal.ReleaseComObject(rm);
+                Marshal.ReleaseComObject(rm[number]);
                 
             }
             catch

@@ -959,14 +959,13 @@ namespace Factory_tool_ralsaria
                 bRet = QLIB_RFCAL_CDMA_TxLinCal_BetaScaling_Results(handle, iMode, ptr, ptr_Lin_Write_out, 1);//iWrite to V2 = 1               
 
                 BetaScalingOutputParams = (QMSL_CDMA_TxLin_BetaScaling_Result_struct)Marshal.PtrToStructure(ptr_Lin_Write_out, typeof(QMSL_CDMA_TxLin_BetaScaling_Result_struct));
+                Marshal.FreeHGlobal(ptr);
+                Marshal.FreeHGlobal(ptr_Lin_Write_out);
 
                 // HdetVsAGC and LPMHdetVsAGC must be at least as long as the returned tables. A
                 // shorter array throws here, and the catch below turns that into false.
                 BetaScalingOutputParams.aHDET_vs_AGC.aHDET_vs_AGC.CopyTo(HdetVsAGC, 0);
                 BetaScalingOutputParams.aLPM_HDET_vs_AGC.aHDET_vs_AGC.CopyTo(LPMHdetVsAGC, 0);
-
-                Marshal.FreeHGlobal(ptr);
-                Marshal.FreeHGlobal(ptr_Lin_Write_out);
 
 
             }

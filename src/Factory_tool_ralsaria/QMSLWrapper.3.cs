@@ -75,7 +75,7 @@ namespace Factory_tool_ralsaria
             // The caller's array is assigned by reference, so chanlist is shared with both channel
             // structs and is not duplicated.
             TxLimVsFreqMeasurementMeasuredChannels.aiMeasuredChannels = chanlist;
-            TxLimVsFreqMeasurementMeasuredChannels.iNumMeasuredChannels = 16;
+            TxLimVsFreqMeasurementMeasuredChannels.iNumMeasuredChannels = (uint)chanlist.Length;
             TxLimVsFreqMeasurementMeasuredChannels.iRefChannel = refchannel;
 
             // NVChannels uses the value of this measured channels! QLIB_RFCAL_CalculateNVChannsTxLimVsFreq could be used as well. For this example just copy measured channels struct items

@@ -161,8 +161,8 @@ namespace Factory_tool_ralsaria
             double symbolRate = 270833;
             UInt16 rnv = 0;
 
-            // The mode ID selects the settings item that holds the envelope gain. For any other
-            // mode, rnv stays 0 and that item is read instead.
+            // The mode ID selects the settings item that holds the envelope gain. Any other mode
+            // has none, and the generation fails.
             switch (iModeList)
             {
                 case 10:
@@ -185,9 +185,10 @@ namespace Factory_tool_ralsaria
             ushort Rf_NVItemSize = 0;
             ushort Rf_NVBufferSize = 128;
             ushort Rf_NVItemSizeReq = 2;
-            // The status of this read is not checked here. opRet is overwritten further down by
-            // the generate call.
+            // Without the gain the generated calibration would be wrong, so a failed read fails.
             byte opRet = QLIB_FTM_GSM_API_ReadEnvGainNV(handle, rnv, ref Rf_NVItemData[0], ref Rf_NVBufferSize, ref Rf_NVItemSize, Rf_NVItemSizeReq);
+            if (rnv == 0 || opRet != 1)
+                return false;
             ushort test = 0;
             // The value is assembled little-endian from the first two bytes. For example, bytes
             // 0x34 and 0x12 give 0x1234.
@@ -573,7 +574,7 @@ namespace Factory_tool_ralsaria
             }
         }
         
-        public void DownloadQCN()
+        public bool DownloadQCN()
         {
             // The library mode is set before the capability query and the download. The file name
             // is relative, so it resolves against the process working directory.
@@ -583,8 +584,8 @@ namespace Factory_tool_ralsaria
             byte allowed_gobi = 0, allowed_gsm = 0, allowed_1x = 0, allowed_1x_16 = 0;
             QLIB_GetLibraryCapabilities(ref allowed_gobi, ref allowed_gsm, ref allowed_1x, ref allowed_1x_16);
             
-            // The download status is discarded, so a failed load cannot be seen from this method.
             byte status = QLIB_DownloadQcnFile(handle, sPath, SKLASKey);
+            return status != 0;
         }
 
         public byte SendSync(short iRequestSize, ref byte piRequestBytes, ref short piResponseSize, ref byte piResponseBytes, uint iTimeout)

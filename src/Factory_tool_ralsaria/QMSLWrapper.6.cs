@@ -607,9 +607,8 @@ namespace Factory_tool_ralsaria
         /// <returns></returns>
         public byte FTMGSMSetLNAStateForRXBurstExpectedPowerdBm(float expectedPwrdBm, UInt16 averagecount, ref UInt16 err_code)
         {
-            // The float is divided by 16 and truncated to an unsigned 16-bit value. For example,
-            // 160 becomes 10 and 175 also becomes 10.
-            UInt16 ExpSQPwr = (ushort)(expectedPwrdBm / 16);            
+            // The library takes the power in 1/16 dBm as a signed 16-bit value: -90 dBm is -1440.
+            UInt16 ExpSQPwr = (ushort)(short)(expectedPwrdBm * 16);
             return QLIB_FTM_GSM_SETUP_RX_BURST_FOR_EXPECTED_PWR(handle,ExpSQPwr, averagecount, ref err_code);
         }
         /// <summary>

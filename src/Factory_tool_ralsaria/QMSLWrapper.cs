@@ -442,12 +442,8 @@ namespace Factory_tool_ralsaria
         // Used to load QMSL dll so that debug messages get written to log files
         [DllImport(@"kernel32.dll", EntryPoint = "LoadLibrary", CharSet = CharSet.Auto)]
         static extern IntPtr LoadLibrary(string lpFileName);
-        /// <summary>
-        /// The Win32 FreeLibrary function takes a module handle, yet this declaration passes a
-        /// string.
-        /// </summary>
         [DllImport(@"kernel32.dll", EntryPoint = "FreeLibrary", CharSet = CharSet.Auto)]
-        static extern IntPtr FreeLibrary(string lpFileName);
+        static extern bool FreeLibrary(IntPtr hModule);
 
         #endregion
 
