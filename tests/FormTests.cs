@@ -28,6 +28,19 @@ namespace Tests
         }
 
         [Fact]
+        public void ASecondStartLeavesTheRunningOneAlone()
+        {
+            using (new System.Threading.Mutex(true, "Global\\" + Application.ProductName))
+            {
+                var second = new System.Threading.Thread(() => typeof(Ralsaria).Assembly.GetType("Factory_tool_ralsaria.Program")
+                    .GetMethod("Main", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).Invoke(null, null));
+                second.IsBackground = true;
+                second.Start();
+                Assert.True(second.Join(10000));
+            }
+        }
+
+        [Fact]
         public void BandTreeAndResultGridFollowTheSettings()
         {
             Station.NewDatabase();

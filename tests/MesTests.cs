@@ -155,6 +155,8 @@ namespace Tests
                     station.Do(() => orders.Text = "WO2026120001");
                     Assert.Contains("SW version = RALSARIA_SW_V1.2.3", station.Text("ShowDebugMessage"));
                     Assert.Contains("line = L07", station.Text("ShowDebugMessage"));
+                    station.Do(() => orders.Text = "WO2026120002");
+                    Assert.Contains("SW version = RALSARIA_SW_V1.2.4", station.Text("ShowDebugMessage"));
                     station.Run();
                     Assert.Equal("PASS", station.Field("TotalTestResult"));
                     Assert.Equal("pass", Sql("select passfail from results where sn = 'PSN20261213001' and station = 5"));
@@ -168,6 +170,12 @@ namespace Tests
                 }
                 using (var station = new Station("Database_enable=True", "Station_name=GPS"))
                     Assert.Equal(new[] { "FP2026120001" }, station.Get(() => ((ComboBox)station.Field("OrderName")).Items.Cast<string>().ToArray()));
+                // Without the MES an order typed in is only kept.
+                using (var station = new Station())
+                {
+                    station.Do(() => ((ComboBox)station.Field("OrderName")).Text = "WO1");
+                    Assert.Equal("WO1", station.Form.Config_Parameter.Station_ordername);
+                }
             }
             finally
             {

@@ -20,11 +20,12 @@ namespace Tests
             Station.Phone(7, "PSN1");
             Environment.SetEnvironmentVariable("VISA_INSTRUMENTS", "GPIB0::20::INSTR=CMW500");
             Environment.SetEnvironmentVariable("RF_PATH_LOSS", "0.7");
+            Environment.SetEnvironmentVariable("RF_DIV_PATH_LOSS", "2.7");
         }
 
         public void Dispose()
         {
-            foreach (string name in new[] { "QMSL_PHONE_PORT", "VISA_INSTRUMENTS", "RF_PATH_LOSS" })
+            foreach (string name in new[] { "QMSL_PHONE_PORT", "VISA_INSTRUMENTS", "RF_PATH_LOSS", "RF_DIV_PATH_LOSS" })
                 Environment.SetEnvironmentVariable(name, null);
         }
 
@@ -42,6 +43,8 @@ namespace Tests
                 Assert.Equal(new[] { "31", "35", "dBm" }, new[] { power[2], power[3], power[5] });
                 Assert.InRange(double.Parse(power[1]), 32.8, 33.2);
                 Assert.Equal("42.00", rows.First(r => r[0] == "GPS_CNo")[1]);
+                // After the WCDMA main entries, the diversity entry is heard on the diversity antenna.
+                Assert.Equal("-62.00", rows.First(r => r[0] == "WCDMA_B8_Div_RxLevel")[1]);
                 Assert.Equal(17, Station.Count("TestStatus = 'PASS' and BoardNo = 'PSN1' and IMEI = '351234567890125'"));
                 Assert.Equal(1, Station.Count("TestName = 'LTE_B7_MaxPower' and BandNumber = '7' and ULCH = '21100' and DLCH = '3100'"));
 

@@ -55,6 +55,12 @@ namespace Tests
                 Assert.Equal(new[] { "2", "1", "1", "50.00%" }, new[] { "TotalCount", "PassedCount", "FailedCount", "TestFPY" }.Select(station.Text));
                 Assert.Equal("FAIL", station.Field("TotalTestResult"));
                 Assert.True(station.Get(() => ((Button)station.Field("Start")).Enabled));
+
+                // A call box with no work class fails the run, which is still recorded.
+                station.Form.Config_Parameter.Callbox_enable = true;
+                station.Form.Config_Parameter.Callbox_name = "8820";
+                station.Run();
+                Assert.Equal(new[] { "3", "2" }, new[] { "TotalCount", "FailedCount" }.Select(station.Text));
             }
         }
 

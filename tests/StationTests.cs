@@ -34,6 +34,8 @@ namespace Tests
         {
             using (var station = new Station("Auto_Enable=True"))
             {
+                // The watcher thread starts the run through the form's own thread.
+                Control.CheckForIllegalCrossThreadCalls = true;
                 try
                 {
                     Thread.Sleep(2500);
@@ -57,6 +59,7 @@ namespace Tests
                     Thread.Sleep(1100);
                     station.Form.Config_Parameter.Auto_Enable = false;
                     station.WaitFor(() => station.Get(() => ((Button)station.Field("Start")).Enabled));
+                    Control.CheckForIllegalCrossThreadCalls = false;
                 }
             }
         }

@@ -146,7 +146,7 @@ namespace Factory_tool_ralsaria
         /// applied by the C# compiler at each call site, not by the native library.
         /// </summary>
         [System.Runtime.InteropServices.DllImport("kernel32.dll", CharSet = System.Runtime.InteropServices.CharSet.Auto)]
-        static extern IntPtr FreeLibrary(string lpFileName);
+        static extern bool FreeLibrary(IntPtr hModule);
         [System.Runtime.InteropServices.DllImport("\\dll\\IQmeasure.dll", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
         public static extern int LP_Init(int IQtype, int testerControlMethod = 0);
         [System.Runtime.InteropServices.DllImport(@"\dll\IQmeasure.dll", ExactSpelling = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
@@ -800,8 +800,7 @@ namespace Factory_tool_ralsaria
                                             else
                                             {
                                                 Thread.Sleep(1000);
-                                                k++;
-                                                if (k == 5)
+                                                if (k == 4)
                                                 {
                                                     m_form.ShowErrorCode("ADB-CMD");
                                                     return false;

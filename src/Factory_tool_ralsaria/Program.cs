@@ -15,6 +15,9 @@ namespace Factory_tool_ralsaria
             bool createdNew;
             using (Mutex instance = new Mutex(true, "Global\\" + System.Windows.Forms.Application.ProductName, out createdNew))
             {
+                // Another instance is running: it keeps its server and its form.
+                if (!createdNew)
+                    return;
                 #region close last time server
                 // Closes any SubSysRFCalibration_Server left running. CloseMainWindow returns
                 // false when there is no main window to ask, and such processes are killed

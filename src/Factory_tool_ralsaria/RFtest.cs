@@ -834,6 +834,8 @@ namespace Factory_tool_ralsaria
 
                 }
 
+                // The diversity entries set the phone up again, on its diversity chain.
+                WCDMAQCtime = 0;
                 for (k = 0; k < DivTestItemNumber; k++)
                 {
                     myXmlTextReader.ReadToFollowing("Div");
@@ -963,6 +965,8 @@ namespace Factory_tool_ralsaria
                 string Channelcontext;
 
 
+                // The main entries set the phone up again, on its main chain.
+                WCDMAQCtime = 0;
                 for (k = 0; k < MainTestItemNumber; k++)
                 {
                     myXmlTextReader.ReadToFollowing("Main");
@@ -1041,8 +1045,6 @@ namespace Factory_tool_ralsaria
                     {
                         this.BC = Band[loopi];
                         this.Channel = ULCH[loopi];
-                        // The first band of the run fixes the chain, because QC_WCDMA_Control
-                        // skips setup once WCDMAQCtime is above zero.
                         if (CallBox_WCDMA_Ini(true) == false)
                             return false;
                         if (QC_WCDMA_Control(true) == false)
@@ -1056,6 +1058,8 @@ namespace Factory_tool_ralsaria
 
                 }
 
+                // The diversity entries set the phone up again, on its diversity chain.
+                WCDMAQCtime = 0;
                 for (k = 0; k < DivTestItemNumber; k++)
                 {
                     myXmlTextReader.ReadToFollowing("Div");
@@ -1132,8 +1136,6 @@ namespace Factory_tool_ralsaria
                     {
                         this.BC = Band[loopi];
                         this.Channel = ULCH[loopi];
-                        // Diversity entries pass false, but they only change the handset chain if
-                        // no main setup has run yet in this session.
                         if (CallBox_WCDMA_Ini(false) == false)
                             return false;
                         if (QC_WCDMA_Control(false) == false)
@@ -1624,9 +1626,8 @@ namespace Factory_tool_ralsaria
         public bool QC_WCDMA_Control(bool Main)
         {
 
-            // WCDMA setup runs only once while WCDMAQCtime is above zero, so the first call
-            // decides main or diversity mode for the rest of the run. Nothing in this class resets
-            // the counter.
+            // WCDMA setup runs only once while WCDMAQCtime is above zero; the main and the
+            // diversity entries each clear it first, so each sets up its own chain.
             if (WCDMAQCtime > 0)
                 return true;
             if (Main == true)

@@ -866,7 +866,7 @@ namespace Factory_tool_ralsaria
             }
 
             //读取
-            string connect = "Data Source=Database\\Results.mdb;Jet OLEDB:Engine Type=5;Provider=Microsoft.Jet.OLEDB.4.0;";
+            string connect = "Data Source=" + DbPath + ";Jet OLEDB:Engine Type=5;Provider=Microsoft.Jet.OLEDB.4.0;";
             ResultDbConnetion = new OleDbConnection(connect);
             ResultDbConnetion.Open();
             string commandString = "select count(*) from TestResults";
@@ -969,7 +969,7 @@ namespace Factory_tool_ralsaria
 		    //if port name detected , then stop detecting
 			
 			UI_Setting();//状态进入开始测试
-			StartRoutine();
+			this.Invoke(new DelegateStart(StartRoutine));
 		}
 
 
@@ -1066,7 +1066,8 @@ namespace Factory_tool_ralsaria
 					switch (Config_Parameter.Callbox_name)
 					{
 						// "8820" and "8960" leave m_Work null, so Initial() then throws a null
-						// reference. That is logged and the run is reported as FAIL.
+						// reference. That is logged and the run is reported as FAIL; TestComplete
+						// then skips what needs the phone.
 						case "CMW":
                             m_Work = new CMW500(this);
 							break;
@@ -1383,7 +1384,8 @@ namespace Factory_tool_ralsaria
 			}
 			catch (Exception ex)
 			{
-				AddStringtoLog(ex.ToString(), MessageType.LOG_WARNING);
+				// On the screen only: the log file may be what failed.
+				ShowDebugMessage.AppendText(ex.ToString() + Environment.NewLine);
 			}
 		}
 
@@ -1949,20 +1951,22 @@ namespace Factory_tool_ralsaria
 						default:
 							break;
 					}//switch
-                    if (iflag != 0)
+                    if (iflag != 0 && m_Work != null)
                     {
                         ushort ERROR = 0;
 
                         byte[] NV2949 = new byte[128];
                         // The block is read before it is changed so that only the byte at iflag is
                         // rewritten and the other bytes are written back as they were read. If the
-                        // read fails, the buffer stays all zero and that is what gets written.
+                        // read fails, nothing is written, so the other stations' flags stay; only an
+                        // item never written yet is written from the zeroed buffer.
                         m_Work.m_qmsl.ReadNV(2499, ref NV2949[0], NV2949.Length, ref ERROR);
                         if (ERROR != 0)
                         {
                             AddStringtoLog("Read NV2499 Fail! !", MessageType.LOG_WARNING);
                             ShowErrorCode("NV-Read");
-                            
+                            if (ERROR != (ushort)QMSLWrapper.nv_stat_enum_type.NV_NOTACTIVE_S)
+                                continue;
                         }
                         else
                             AddStringtoLog("Read NV2499 pass! ! station", MessageType.LOG_NORMAL);
@@ -2036,7 +2040,7 @@ namespace Factory_tool_ralsaria
 						default:
 							break;
 					}//switch
-                    if (iflag != 0)
+                    if (iflag != 0 && m_Work != null)
                     {
                         ushort ERROR = 0;
                         byte[] NV6853 = new byte[128];
@@ -2045,6 +2049,8 @@ namespace Factory_tool_ralsaria
                         {
                             AddStringtoLog("Read NV6853 Fail! !", MessageType.LOG_WARNING);
                             ShowErrorCode("NV-Read");
+                            if (ERROR != (ushort)QMSLWrapper.nv_stat_enum_type.NV_NOTACTIVE_S)
+                                continue;
                         }
                         else
                             AddStringtoLog("Read NV6853 pass! ! station", MessageType.LOG_NORMAL);
@@ -2089,13 +2095,13 @@ namespace Factory_tool_ralsaria
                 // "PSN_IMEI_20240101120000.txt" has that shape.
                 ReportFileName = "";
                 if (Config_Parameter.Phone_PSNRead_enable)
-                    ReportFileName += m_Work.PSNNumber + "_";
+                    ReportFileName += (m_Work != null ? m_Work.PSNNumber : "") + "_";
 
                 if (Config_Parameter.Phone_IMEIRead_enable)
-                    ReportFileName += m_Work.IMEINumber + "_";
+                    ReportFileName += (m_Work != null ? m_Work.IMEINumber : "") + "_";
 
                 if (Config_Parameter.Phone_MEIDRead_enable)
-                    ReportFileName += m_Work.MEIDNumber + "_";
+                    ReportFileName += (m_Work != null ? m_Work.MEIDNumber : "") + "_";
 
                 ReportFileName += CurrentTime.ToString("yyyyMMddHHmmss") + ".txt";
 
@@ -2146,7 +2152,7 @@ namespace Factory_tool_ralsaria
 
                 // A non-zero port means a module was opened. Resetting it and dropping m_Work
                 // stops the close-form handlers from closing it again.
-                if (m_Work.port != 0)
+                if (m_Work != null && m_Work.port != 0)
                 {
                     m_Work.CloseModule();
                     if (Config_Parameter.LoopTest_Enable)
@@ -2179,12 +2185,11 @@ namespace Factory_tool_ralsaria
 
                 RunTestTime.Stop();
 
-                // This 70-second sleep runs on the UI thread, so the form does not respond until
-                // the next loop run starts.
+                // The next loop run starts 70 seconds later; the wait runs off the UI thread, so the
+                // form keeps responding.
                 if (Config_Parameter.LoopTest_Enable)
                 {
-                    Thread.Sleep(70000);
-                    StartRoutine();
+                    new Thread(() => { Thread.Sleep(70000); this.Invoke(new DelegateStart(StartRoutine)); }).Start();
                 }
                 // Each automatic run starts a new watcher thread after it finishes, so there is
                 // one watcher per finished test.
@@ -2269,12 +2274,17 @@ namespace Factory_tool_ralsaria
         private void OrderName_TextChanged(object sender, System.EventArgs e)
         {
             // Any text other than the prompt counts as a choice, including text typed in by hand.
-            // Each keystroke fires this and reloads from the server. The connection is released at
-            // the end.
+            // Each keystroke fires this and reloads from the server, connecting again when the
+            // last one released the connection; it is released at the end. Without the MES
+            // (m_DB null) only the choice is kept.
             if (OrderName.Text != "Choose ordername first")
             {
                 Start.Enabled = true;
                 Config_Parameter.Station_ordername = OrderName.Text;
+                if (m_DB == null)
+                    return;
+                if (!m_DB.isConnected)
+                    m_DB.ConnectToSql(Config_Parameter.m_strSever, Config_Parameter.m_strUser, Config_Parameter.m_strPassword, Config_Parameter.m_strDatabase);
                 switch (Config_Parameter.Station_name)
                 {
                     case "GSM":

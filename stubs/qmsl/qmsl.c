@@ -399,10 +399,13 @@ unsigned char QLIB_FTM_WCDMA_BER_SET_UL_POWER(void *h, unsigned char override, s
     return 1;
 }
 
+/* In FTM mode 21 (WCDMA diversity) it hears on the diversity antenna, whose fixture path loses
+ * RF_DIV_PATH_LOSS dB (RF_PATH_LOSS when unset). */
 unsigned char QLIB_FTM_WCDMA_BER_RX_LEVEL_REQ(void *h, unsigned char chain, unsigned short *status, short *agc, short *dbm)
 {
     PHONE(h);
-    double level = received_dbm(p->dl_mhz);
+    const char *div = getenv("RF_DIV_PATH_LOSS");
+    double level = received_dbm(p->dl_mhz) + (p->ftm_mode == 21 && div ? path_loss() - atof(div) : 0);
     *status = p->synced ? 0 : 1;
     *dbm = (short)lround(level < -120 ? -120 : level);
     *agc = (short)lround((level + 106) * 10);
