@@ -1,7 +1,7 @@
 namespace Factory_tool_ralsaria
 {
     /// <summary>
-    /// The QMSL constants and enums that the other pieces use and none of them defines. Sizes come
+    /// The QMSL constants and enums that the other partial files use and none of them defines. Sizes come
     /// from the struct layouts that the arrays are marshalled into; band ids from the *_START
     /// constants in QMSLWrapper.cs.
     /// </summary>
