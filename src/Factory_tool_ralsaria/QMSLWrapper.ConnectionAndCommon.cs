@@ -81,7 +81,7 @@ namespace Factory_tool_ralsaria
 
 
 
-                QLIB_SetLibraryMode((int)0);
+                QLIB_SetLibraryMode(0);
 
                 // Pauses one second after switching library mode and before opening the port.
                 System.Threading.Thread.Sleep(1000);
@@ -188,7 +188,7 @@ namespace Factory_tool_ralsaria
 
             // Library mode is set and given one second to settle before the Sahara connect, in the
             // same order as the Firehose connect.
-            QLIB_SetLibraryMode((int)0);
+            QLIB_SetLibraryMode(0);
 
             System.Threading.Thread.Sleep(1000);
 
@@ -254,7 +254,7 @@ namespace Factory_tool_ralsaria
 
             QLIB_GetLibraryVersion(sVersion);
 
-            handle = QLIB_ConnectServer((UInt32)0xFFFF);
+            handle = QLIB_ConnectServer(0xFFFF);
 
             // The library reports which port it opened. Zero means no phone was found.
             QLIB_GetComPortNumber(handle, ref devport);
@@ -288,7 +288,7 @@ namespace Factory_tool_ralsaria
 
             QLIB_SetLibraryMode(ConnectMode);
 
-            handle = QLIB_ConnectServer((UInt32)0xFFFF);
+            handle = QLIB_ConnectServer(0xFFFF);
 
             QLIB_GetComPortNumber(handle, ref port);
         }

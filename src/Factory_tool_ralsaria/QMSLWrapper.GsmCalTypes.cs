@@ -33,7 +33,7 @@ namespace Factory_tool_ralsaria
             /// ByValArray arrays must be allocated with exactly SizeConst elements before
             /// marshalling to native code; a null or shorter array fails or misaligns the copy.
             /// </summary>
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)512)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 512)]
             public QMSL_GSM_Polar_Cal_SweepRecord[] aPolar_Cal_Sweep_Smoothed_Result;
             /// <summary>
             /// Only the first iNumOfPoloarCalSweepRecord entries of the 512-slot array hold data;
@@ -41,9 +41,9 @@ namespace Factory_tool_ralsaria
             /// </summary>
             public int iNumOfPoloarCalSweepRecord;
 
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)8)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 8)]
             public QMSL_GSM_Polar_Cal_AMAM_NV_struct[] aAMAM_NV;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)8)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 8)]
             public QMSL_GSM_Polar_Cal_AMPM_NV_struct[] aAMPM_NV;
             /// <summary>
             /// Nested structs are embedded inline, so a size change in QMSL_RFCAL_NV_Item changes
@@ -57,7 +57,7 @@ namespace Factory_tool_ralsaria
         [StructLayout(LayoutKind.Sequential, Pack = 1)]
         public struct QMSL_GSM_Predistortion_Cal_AMAM_NV_struct
         {
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)64)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 64)]
             public UInt16[] AMAM;
             public QMSL_RFCAL_NV_Item oNVitem;
         }
@@ -65,7 +65,7 @@ namespace Factory_tool_ralsaria
         [StructLayout(LayoutKind.Sequential, Pack = 1)]
         public struct QMSL_GSM_Predistortion_Cal_AMPM_NV_struct
         {
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)64)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 64)]
             public Int16[] AMPM;
             public QMSL_RFCAL_NV_Item oNVitem;
         }
@@ -83,9 +83,9 @@ namespace Factory_tool_ralsaria
             /// Two AMAM and two AMPM tables per entry; the outer struct holds three of these,
             /// giving 3 * 2 AMAM and 3 * 2 AMPM tables in total.
             /// </summary>
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)2)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 2)]
             public QMSL_GSM_Predistortion_Cal_AMAM_NV_struct[] aAMAM_NV;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)2)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 2)]
             public QMSL_GSM_Predistortion_Cal_AMPM_NV_struct[] aAMPM_NV;
         }
 
@@ -96,17 +96,17 @@ namespace Factory_tool_ralsaria
             /// Three entries, matching the three channel positions F1 to F3 and the three-element
             /// estimate arrays below.
             /// </summary>
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)3)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 3)]
             public QMSL_GSM_PreDist_Cal_AMAM_AMPM_NV_struct[] aAMAM_AMPM_NV;
             public QMSL_GSM_Polar_Cal_AMAM_DynamicRange_NV_struct aDyanmicRange;
             public QMSL_GSM_Predistortion_Cal_RGI_NV_struct aCalRGI;
 
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)3)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 3)]
             public float[] afreqErrEstimate; // ** new - used in rev A30
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)3)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 3)]
             public int[] aDelayEstimate;   // ** new - used in rev A30
 
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)3)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 3)]
             public float[] aMinPowerInEdgeDuration; // ** new - used in A40
             /// <summary>
             /// Kept as a 4-byte Int32 rather than bool so its width matches the native field.
@@ -127,7 +127,7 @@ namespace Factory_tool_ralsaria
         [StructLayout(LayoutKind.Sequential, Pack = 1)]
         public struct QMSL_GSM_Polar_Cal_AMAM_NV_struct
         {
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)64)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 64)]
             public UInt16[] AMAM;
             public QMSL_RFCAL_NV_Item oNVitem;
         }
@@ -139,7 +139,7 @@ namespace Factory_tool_ralsaria
             /// 32 UInt32 entries take 128 bytes, the same as the 64 UInt16 entries of the AMAM
             /// table.
             /// </summary>
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)32)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 32)]
             public UInt32[] AMPM;
             public QMSL_RFCAL_NV_Item oNVitem;
         }
@@ -161,7 +161,7 @@ namespace Factory_tool_ralsaria
         [StructLayout(LayoutKind.Sequential, Pack = 1)]
         public struct QMSL_GSM_Polar_Cal_Result
         {
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)512)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 512)]
             public QMSL_GSM_Polar_Cal_SweepRecord[] aPolar_Cal_Sweep_Result;
             public int iNumOfPoloarCalSweepRecord;
 
@@ -192,7 +192,7 @@ namespace Factory_tool_ralsaria
         [StructLayout(LayoutKind.Sequential, Pack = 1)]
         public struct QMSL_GSM_Polar_Cal_Measurement
         {
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)512)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 512)]
             public QMSL_GSM_Polar_Cal_SweepRecord[] aPolar_Cal_Sweep_Result;
             public int iNumOfPoloarCalSweepRecord;
 
@@ -201,16 +201,16 @@ namespace Factory_tool_ralsaria
         [StructLayout(LayoutKind.Sequential, Pack = 1)]
         public struct QMSL_GSM_PreDist_Cal_Result
         {
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)3)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 3)]
             public QMSL_GSM_Polar_Cal_Frequency[] iFreqMapping;
             /// <summary>
             /// Each phase and amplitude buffer holds 64 * 50 * 60 = 192000 floats, 768000 bytes
             /// apiece, so this struct alone marshals to over 1.5 MB; allocate it once and reuse it
             /// rather than per call.
             /// </summary>
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)(64 * 50 * 60))]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 64 * 50 * 60)]
             public float[] adTxPhaseArr;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)(64 * 50 * 60))]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 64 * 50 * 60)]
             public float[] adTxAmpl;
             public uint iNumChannels;
             public UInt16 iNumPredistortionWaveformSamples;
@@ -256,14 +256,14 @@ namespace Factory_tool_ralsaria
             /// Number of valid entries in aiChannelList, at most 16.
             /// </summary>
             public byte iChannelListSize;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)16)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 16)]
             public UInt16[] aiChannelList;
 
             /// <summary>
             /// The gain table is 5 gain states by 16 channels, 80 Int16 values, indexed as state *
             /// 16 + channel or channel * 5 + state depending on the native side's layout.
             /// </summary>
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)(5 * 16))] // 5 gain states * 16 channels
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 5 * 16)] // 5 gain states * 16 channels
             public Int16[] aiGSM_Rx_Gain_NV_Value;
 
         }
@@ -274,10 +274,10 @@ namespace Factory_tool_ralsaria
         {
             public byte iChainId;
             public uint iNumChannel;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)16)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 16)]
             public UInt16[] aiChannelList;
             public uint iNumRxGainRange;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)(5))]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 5)]
 			public double[] aiCalibrationPwr;
 
 
@@ -285,7 +285,7 @@ namespace Factory_tool_ralsaria
 			/// 80 entries cover 5 gain ranges by 16 channels, matching aiCalibrationPwr and
 			/// aiChannelList sizes.
 			/// </summary>
-			[MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)(80))]
+			[MarshalAs(UnmanagedType.ByValArray, SizeConst = 80)]
 			public UInt32[] aiRSSIValue;
 		}
 
@@ -297,7 +297,7 @@ namespace Factory_tool_ralsaria
             public Byte iModulationType;
             public Byte iChannelIndex;
             public Byte iPaState;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)32)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 32)]
             public Int16[] aPmeasList;
         }
 
@@ -313,7 +313,7 @@ namespace Factory_tool_ralsaria
             /// exceed 32.
             /// </summary>
             public Byte iNumValidRGI;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)32)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 32)]
             public Byte[] aRgiList;
         }
 
@@ -324,10 +324,10 @@ namespace Factory_tool_ralsaria
             /// RGI and power lists are paired index by index, 32 each, with a separate NV item for
             /// each list.
             /// </summary>
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)32)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 32)]
             public Byte[] aiRGI;
             public QMSL_RFCAL_NV_Item oRGINVItem;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)32)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 32)]
             public Int16[] aiPower;
             public QMSL_RFCAL_NV_Item oPowerNVItem;
         }
@@ -339,7 +339,7 @@ namespace Factory_tool_ralsaria
             public UInt16 iVariantHeader;
             public Byte iTableType;
             public Byte iChannelIndex;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)128)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 128)]
             public UInt16[] aDpdTable;
         }
 
@@ -350,13 +350,13 @@ namespace Factory_tool_ralsaria
             public UInt16 iVariantHeader;
             public Byte iTableType;
             public Byte iChannelIndex;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)128)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 128)]
             public Int16[] aDpdTable;
         }
         [StructLayout(LayoutKind.Sequential, Pack = 1)]
         public struct QMSL_GSM_DA_Cal_NV_Chan_struct
         {
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)3)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 3)]
             public QMSL_GSM_DA_Cal_NV_struct[] aDaCalChanNV;
             public Int32 iHasValidData;
         }
@@ -367,9 +367,9 @@ namespace Factory_tool_ralsaria
             /// Eight RGI/power tables for EDGE and eight for GSM per channel, one per measured tx
             /// gain state.
             /// </summary>
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)8)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 8)]
             public QMSL_GSM_RGI_PMeas_NV_struct[] aEDGERgiPmeasNV;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)8)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 8)]
             public QMSL_GSM_RGI_PMeas_NV_struct[] aGSMRgiPmeasNV;
             public UInt16 iChannel;
             public QMSL_RFCAL_NV_Item oChanNVitem;
@@ -378,27 +378,27 @@ namespace Factory_tool_ralsaria
         [StructLayout(LayoutKind.Sequential, Pack = 1)]
         public struct QMSL_GSM_DA_Cal_Result
         {
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)3)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 3)]
             public UInt16[] iChannel;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)3)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 3)]
             public QMSL_GSM_Polar_Cal_Frequency[] iFreqMapping;
             /// <summary>
             /// 768 slots per array; with 3 channels and 8 gain states this leaves 32 measurements
             /// per channel and state.
             /// </summary>
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)768)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 768)]
             public double[] aiGSMTxPowerMeas;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)768)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 768)]
             public double[] aiEDGETxPowerMeas;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)768)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 768)]
             public UInt16[] aiGSMTxRGI;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)768)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 768)]
             public UInt16[] aiEDGETxRGI;
             public uint iNumChannels;
             public uint iNumMeasuredTxGainStates;
             public UInt16 iNumTxPowerMeasurementsPerRange;
             public double iSaturationDetectionWindow;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)8)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 8)]
             public UInt16[] aiTxMeasToNVMapping;
         }
         [StructLayout(LayoutKind.Sequential, Pack = 1)]
@@ -407,7 +407,7 @@ namespace Factory_tool_ralsaria
             public UInt16 iVariantHeader;
             public Byte iModulationType;
             public Byte iChannelIndex;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)16)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 16)]
             public Int16[] aPwrErrPerPcl;
         }
 
@@ -415,15 +415,15 @@ namespace Factory_tool_ralsaria
         public struct QMSL_GSM_EnhLinTx_Cal_Data
         {
             public uint iNumChannels;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)3)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 3)]
             public QMSL_GSM_Polar_Cal_Frequency[] iFreqMapping;
             public UInt16 iCalRgi;
             public float dDacScale;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)3)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 3)]
             public QMSL_GSM_EnhLinTx_Cal_CharCurve[] aCharCurves;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)3)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 3)]
             public QMSL_GSM_EnhLinTx_Cal_DigGainTable[] aCharDigGain;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)3)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 3)]
             public QMSL_GSM_EnhLinTx_Cal_DigGainTable[] aDutDigGain;
         }
         /// <summary>
@@ -433,19 +433,19 @@ namespace Factory_tool_ralsaria
         /// </summary>
         public struct QMSL_GSM_EnhLinTx_Cal_DigGainTable
         {
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)64)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 64)]
             public UInt32[] iDigGain;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)64)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 64)]
             public float[] dPower;
             public uint iNumEntries;
         }
         public struct QMSL_GSM_EnhLinTx_Cal_CharCurve
         {
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)128)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 128)]
             public float[] dCharDac;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)128)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 128)]
             public float[] dCharPower;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)128)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 128)]
             public float[] dCharAmpm;
         }
         [StructLayout(LayoutKind.Sequential, Pack = 1)]
@@ -456,9 +456,9 @@ namespace Factory_tool_ralsaria
             public UInt16 bDoSlopeCorrection;
             public UInt16 bDoPowerAdaptation;
             public UInt16 bSlopeCorrAlignLow;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)64)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 64)]
             public UInt16[] bSlopeCorrUseDutPoint;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)64)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 64)]
             public UInt16[] bSlopeCorrUseCharPoint;
         }
         [StructLayout(LayoutKind.Sequential, Pack = 1)]
@@ -468,7 +468,7 @@ namespace Factory_tool_ralsaria
             public Byte iModulationType;
             public Byte iChannelIndex;
             public Byte iPaState;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)32)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 32)]
             public Int16[] aPmeasList;
         }
 
@@ -480,35 +480,35 @@ namespace Factory_tool_ralsaria
             /// 2048 entries allow 4 gain states of 512 points each, matching the 4-element
             /// per-state arrays and the 512-entry HDET arrays.
             /// </summary>
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)2048)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 2048)]
             public double[] aiTxLinPower;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)2048)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 2048)]
             public UInt16[] aiTxLinPDM;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)4)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 4)]
             public double[] adMaxPower;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)4)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 4)]
             public double[] adMinPower;
             /// <summary>
             /// Byte flags per gain state, set nonzero when that state's max or min power was
             /// extrapolated.
             /// </summary>
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)4)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 4)]
             public Byte[] aiExtrapolatedMaxPower;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)4)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 4)]
             public Byte[] aiExtrapolatedMinPower;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)512)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 512)]
             public UInt16[] aiTxHDET; //HDET1 in Rel-D/E/F  HDET2 Rel-E/F
             /// <summary>
             /// A single byte flag selecting whether the low-power-mode HDET array below is used.
             /// </summary>
             public Byte aiTxHDETLPMEnabled;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)512)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 512)]
             public UInt16[] aiTxHDETLPM; //HDET1 in Rel-D/E/F  HDET2 Rel-E/F
 
             public uint iNumMeasuredTxGainStates;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)4)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 4)]
             public UInt16[] iNumTxPowerMeasurementsPerGainState;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)4)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 4)]
             public UInt16[] aiTxMeasToNVMapping;
             public UInt16 iTotalNVItems;
             public UInt16 iTxMeasIndexUsedForHDET;
@@ -518,12 +518,12 @@ namespace Factory_tool_ralsaria
             public double LPM_HDET_Threshold_Power_dBm;
             public double LPM_HDET_SpanPower_dBm;
             public double LPM_HDET_OffsetPower_dBm;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)4)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 4)]
             public UInt16[] aiTxSweepStepSize;
             //// W CDMA and Multimode data
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)4)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 4)]
             public UInt16[] aiHeadRoomPDMCountList;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)4)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 4)]
             public UInt16[] aiExtrapolation_PDM_StepSize;
 
             public UInt16 iUMTS_TxAGC_PDM_Max;
@@ -548,13 +548,13 @@ namespace Factory_tool_ralsaria
             /// char marshals as 1 byte here only if the native side expects ANSI; with the default
             /// charset a 16-char array is 16 bytes, so the element type must not change.
             /// </summary>
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)(16))]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 16)]
             public char[] aiLimVsFreq;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)(16))]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 16)]
             public double[] adTxMaxPower;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)(16))]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 16)]
             public short[] aiExpectedTxAGCatMaxPower;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)(16))]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 16)]
             public short[] aiExpectedHDETatMaxPower;
             public QMSL_RFCAL_NV_Item oNVitem;
         }
@@ -562,7 +562,7 @@ namespace Factory_tool_ralsaria
         [StructLayout(LayoutKind.Sequential, Pack = 1)]
         public struct QMSL_CDMA_Tx_LinVsFreq_NV_struct
         {
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)(16))]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 16)]
             public char[] aiTxCompValue;
             public int iHasValidData;
             public QMSL_RFCAL_NV_Item oNVitem;
@@ -577,9 +577,9 @@ namespace Factory_tool_ralsaria
             /// Four primary and four secondary frequency-compensation records, one per tx path or
             /// gain state.
             /// </summary>
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)(4))]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 4)]
             public QMSL_CDMA_Tx_LinVsFreq_NV_struct[] aTx_FreqComp;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)(4))]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 4)]
             public QMSL_CDMA_Tx_LinVsFreq_NV_struct[] aTx_2ndFreqComp;
             public QMSL_LTE_Tx_LinVsFreq_NV_struct aTx_LTEFreqComp;
             public QMSL_RFCAL_NV_Item oTx_Comp_Vs_Freq_Sec_PDM_List;
@@ -609,7 +609,7 @@ namespace Factory_tool_ralsaria
             /// 16 entries is 8 bytes.
             /// </summary>
             public Byte reserved;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)16)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 16)]
             public QMSL_DC_CAL_PER_GAIN_STATE[] DC_CAL;
         }
 
@@ -629,7 +629,7 @@ namespace Factory_tool_ralsaria
             /// <summary>
             /// Only the first num_filter_taps coefficients are used; the value must not exceed 32.
             /// </summary>
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = (int)32)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 32)]
             public Int32[] filter_coeffs;
         }
 

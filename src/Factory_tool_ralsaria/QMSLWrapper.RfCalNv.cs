@@ -341,7 +341,7 @@ namespace Factory_tool_ralsaria
             RxFreqCalMeasuredChannels.aiMeasuredChannels = new ushort[QMSL_NV_MANAGER_MAX_MEASURED_CHANNS];
             RxFreqCalMeasuredChannels.aiMeasuredChannels[0] = NV_Channel;
             // Exactly one measured channel, which matches the single DVGA value at index 0.
-            RxFreqCalMeasuredChannels.iNumMeasuredChannels = (uint)1;
+            RxFreqCalMeasuredChannels.iNumMeasuredChannels = 1;
             RxFreqCalMeasuredChannels.iRefChannel = refchan;
 
             QMSL_CDMA_NVChannels_struct RxFreqCalNVChannels = new QMSL_CDMA_NVChannels_struct();
@@ -721,7 +721,7 @@ namespace Factory_tool_ralsaria
             {
                 // Row i of rssival starts at i * QMSL_NV_MANAGER_MAX_MEASURED_CHANNS, so row 2
                 // begins at 2 * MAX_MEASURED_CHANNS. Each row must be no longer than that stride.
-                rssival[i].CopyTo(rssimeas.aiRSSIValue, (i*(int)QMSL_NV_MANAGER_MAX_MEASURED_CHANNS));
+                rssival[i].CopyTo(rssimeas.aiRSSIValue, i * QMSL_NV_MANAGER_MAX_MEASURED_CHANNS);
             }
             
             QMSL_GSM_Rx_Calibration_NV rxcaloutput = new QMSL_GSM_Rx_Calibration_NV();

@@ -586,10 +586,10 @@ namespace Factory_tool_ralsaria
             // An unknown tech leaves the technology field at 0, which is the same value as CDMA.
             switch (tech)
             {
-                case "CDMA": xo_cal_params.technology = (byte)0; break;
-                case "WCDMA": xo_cal_params.technology = (byte)1; break;
-                case "GSM": xo_cal_params.technology = (byte)2; break;
-                case "LTE": xo_cal_params.technology = (byte)3; break;
+                case "CDMA": xo_cal_params.technology = 0; break;
+                case "WCDMA": xo_cal_params.technology = 1; break;
+                case "GSM": xo_cal_params.technology = 2; break;
+                case "LTE": xo_cal_params.technology = 3; break;
             }
 
             xo_cal_params.rx_freq_khz = rx_freq_kHz;
