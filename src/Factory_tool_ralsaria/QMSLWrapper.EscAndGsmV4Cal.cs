@@ -549,7 +549,7 @@ namespace Factory_tool_ralsaria
         // name and compressed-value limits) so the native call can fill them in place.
         nvResult.DC_CAL_STRUCT.DC_CAL = new QMSL_DC_CAL_PER_GAIN_STATE[16];
         nvResult.oNVitem = new QMSL_RFCAL_NV_Item();
-        nvResult.oNVitem.aNVItemData = new byte[128];
+        nvResult.oNVitem.aNVItemData = new byte[DIAG_NV_ITEM_DATA_SIZE];
         nvResult.oNVitem.sNVName = new char[QMSL_NV_MANAGER_NV_ITEM_NAME_LENGTH];
         nvResult.oNVitem.aRFNVItemData = new byte[QMSL_NV_MANAGER_COMPRESSED_VALUE_MAX_SIZE];
         byte Stat = 0;

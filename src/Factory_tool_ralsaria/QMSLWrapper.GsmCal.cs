@@ -43,7 +43,7 @@ namespace Factory_tool_ralsaria
             pNVOut.oNVitem = new QMSL_RFCAL_NV_Item[5];
             for (i = 0; i < 5; i++)
             {
-                pNVOut.oNVitem[i].aNVItemData = new byte[128];
+                pNVOut.oNVitem[i].aNVItemData = new byte[DIAG_NV_ITEM_DATA_SIZE];
                 pNVOut.oNVitem[i].sNVName = new char[QMSLWrapper.QMSL_NV_MANAGER_NV_ITEM_NAME_LENGTH];
                 pNVOut.oNVitem[i].iNumOfBytes = 0;
                 pNVOut.oNVitem[i].iNVenum = 0;
@@ -321,11 +321,11 @@ namespace Factory_tool_ralsaria
                     break;
             }
 
-            byte[] Rf_NVItemData = new byte[128];
+            byte[] Rf_NVItemData = new byte[DIAG_NV_ITEM_DATA_SIZE];
             ushort Rf_NVItemSize = 0;
             // This method reads the gain item with a plain settings read into a 128-byte buffer
             // instead of the envelope-gain API call. Only bytes 0 and 1 are used.
-            byte opRet = QLIB_DIAG_NV_READ_F(handle, rnv, ref Rf_NVItemData[0], 128, ref Rf_NVItemSize);
+            byte opRet = QLIB_DIAG_NV_READ_F(handle, rnv, ref Rf_NVItemData[0], DIAG_NV_ITEM_DATA_SIZE, ref Rf_NVItemSize);
             ushort test = 0;
             test = (ushort)((Rf_NVItemData[1] << 8) | Rf_NVItemData[0]);
             pMeasResult.iEDGETxGainParam = test;
@@ -344,13 +344,13 @@ namespace Factory_tool_ralsaria
             pNVOut.aAMAM_AMPM_NV = new QMSL_GSM_PreDist_Cal_AMAM_AMPM_NV_struct[3];
             pNVOut.aDyanmicRange = new QMSL_GSM_Polar_Cal_AMAM_DynamicRange_NV_struct();
             pNVOut.aDyanmicRange.oNVitem = new QMSL_RFCAL_NV_Item();
-            pNVOut.aDyanmicRange.oNVitem.aNVItemData = new byte[128];
+            pNVOut.aDyanmicRange.oNVitem.aNVItemData = new byte[DIAG_NV_ITEM_DATA_SIZE];
             pNVOut.aDyanmicRange.oNVitem.sNVName = new char[QMSL_NV_MANAGER_NV_ITEM_NAME_LENGTH];
             
 
             pNVOut.aCalRGI = new QMSL_GSM_Predistortion_Cal_RGI_NV_struct();
             pNVOut.aCalRGI.oNVitem = new QMSL_RFCAL_NV_Item();
-            pNVOut.aCalRGI.oNVitem.aNVItemData = new byte[128];
+            pNVOut.aCalRGI.oNVitem.aNVItemData = new byte[DIAG_NV_ITEM_DATA_SIZE];
             pNVOut.aCalRGI.oNVitem.sNVName = new char[QMSL_NV_MANAGER_NV_ITEM_NAME_LENGTH];
             
 
@@ -368,13 +368,13 @@ namespace Factory_tool_ralsaria
 
                     pNVOut.aAMAM_AMPM_NV[i].aAMAM_NV[j].AMAM = new UInt16[64];
                     pNVOut.aAMAM_AMPM_NV[i].aAMAM_NV[j].oNVitem = new QMSL_RFCAL_NV_Item();
-                    pNVOut.aAMAM_AMPM_NV[i].aAMAM_NV[j].oNVitem.aNVItemData = new byte[128];
+                    pNVOut.aAMAM_AMPM_NV[i].aAMAM_NV[j].oNVitem.aNVItemData = new byte[DIAG_NV_ITEM_DATA_SIZE];
                     pNVOut.aAMAM_AMPM_NV[i].aAMAM_NV[j].oNVitem.sNVName = new char[QMSL_NV_MANAGER_NV_ITEM_NAME_LENGTH];
 
 
                     pNVOut.aAMAM_AMPM_NV[i].aAMPM_NV[j].AMPM = new short[64];
                     pNVOut.aAMAM_AMPM_NV[i].aAMPM_NV[j].oNVitem = new QMSL_RFCAL_NV_Item();
-                    pNVOut.aAMAM_AMPM_NV[i].aAMPM_NV[j].oNVitem.aNVItemData = new byte[128];
+                    pNVOut.aAMAM_AMPM_NV[i].aAMPM_NV[j].oNVitem.aNVItemData = new byte[DIAG_NV_ITEM_DATA_SIZE];
                     pNVOut.aAMAM_AMPM_NV[i].aAMPM_NV[j].oNVitem.sNVName = new char[QMSL_NV_MANAGER_NV_ITEM_NAME_LENGTH];
                 }
 

@@ -95,7 +95,7 @@ namespace Factory_tool_ralsaria
             TxLimVsFreqNV.oNVitem = new QMSL_RFCAL_NV_Item();
             // The library writes the packed NV item into this 128-byte buffer, so no item can
             // exceed 128 bytes.
-            TxLimVsFreqNV.oNVitem.aNVItemData = new byte[128];
+            TxLimVsFreqNV.oNVitem.aNVItemData = new byte[DIAG_NV_ITEM_DATA_SIZE];
             TxLimVsFreqNV.oNVitem.iNumOfBytes = 0;
             TxLimVsFreqNV.oNVitem.iNVenum = 0;
             TxLimVsFreqNV.oNVitem.sNVName = new char[QMSL_NV_MANAGER_NV_ITEM_NAME_LENGTH];
@@ -201,20 +201,20 @@ namespace Factory_tool_ralsaria
             DVGALNACalNVResult.aDVGA.oNVitem = new QMSL_RFCAL_NV_Item();
             // Every NV item buffer is preallocated here because the library fills these buffers
             // rather than allocating them.
-            DVGALNACalNVResult.aDVGA.oNVitem.aNVItemData = new byte[128];
+            DVGALNACalNVResult.aDVGA.oNVitem.aNVItemData = new byte[DIAG_NV_ITEM_DATA_SIZE];
             DVGALNACalNVResult.aDVGA.oNVitem.sNVName = new char[QMSL_NV_MANAGER_NV_ITEM_NAME_LENGTH];
             DVGALNACalNVResult.aDVGAvsFreq = new QMSL_CDMA_Rx_DVGA_VS_FREQ_NV_Result();
             DVGALNACalNVResult.aDVGAvsFreq.iDVGAOffsetVsFreq = new char[QMSL_NV_MANAGER_MAX_DVGA_LNA_OFFSET_VS_FREQ_SIZE];
             DVGALNACalNVResult.aDVGAvsFreq.iDVGAOffsetVsFreqItem = new short[64];
             DVGALNACalNVResult.aDVGAvsFreq.oNVitem = new QMSL_RFCAL_NV_Item();
-            DVGALNACalNVResult.aDVGAvsFreq.oNVitem.aNVItemData = new byte[128];
+            DVGALNACalNVResult.aDVGAvsFreq.oNVitem.aNVItemData = new byte[DIAG_NV_ITEM_DATA_SIZE];
             DVGALNACalNVResult.aDVGAvsFreq.oNVitem.sNVName = new char[QMSL_NV_MANAGER_NV_ITEM_NAME_LENGTH];
             DVGALNACalNVResult.aDVGAvsFreq.oNVitem.aRFNVItemData = new byte[QMSL_NV_MANAGER_COMPRESSED_VALUE_MAX_SIZE];
             DVGALNACalNVResult.aLNA = new QMSL_CDMA_Rx_LNA_NV_Result[QMSL_NV_MANAGER_MAX_LNA_RANGES];
             for (int i = 0; i < QMSL_NV_MANAGER_MAX_LNA_RANGES; i++)
             {
                 DVGALNACalNVResult.aLNA[i].oNVitem = new QMSL_RFCAL_NV_Item();
-                DVGALNACalNVResult.aLNA[i].oNVitem.aNVItemData = new byte[128];
+                DVGALNACalNVResult.aLNA[i].oNVitem.aNVItemData = new byte[DIAG_NV_ITEM_DATA_SIZE];
                 DVGALNACalNVResult.aLNA[i].oNVitem.sNVName = new char[QMSL_NV_MANAGER_NV_ITEM_NAME_LENGTH];
                 DVGALNACalNVResult.aLNA[i].oNVitem.aRFNVItemData = new byte[QMSL_NV_MANAGER_COMPRESSED_VALUE_MAX_SIZE];
                 
@@ -226,21 +226,21 @@ namespace Factory_tool_ralsaria
                 DVGALNACalNVResult.aLNAvsFreq[i].iLNAOffsetVsFreq = new char[QMSL_NV_MANAGER_MAX_DVGA_LNA_OFFSET_VS_FREQ_SIZE];
                 DVGALNACalNVResult.aLNAvsFreq[i].iLNAOffsetVsFreqItem = new char[64];
                 DVGALNACalNVResult.aLNAvsFreq[i].oNVitem = new QMSL_RFCAL_NV_Item();
-                DVGALNACalNVResult.aLNAvsFreq[i].oNVitem.aNVItemData = new byte[128];
+                DVGALNACalNVResult.aLNAvsFreq[i].oNVitem.aNVItemData = new byte[DIAG_NV_ITEM_DATA_SIZE];
                 DVGALNACalNVResult.aLNAvsFreq[i].oNVitem.sNVName = new char[QMSL_NV_MANAGER_NV_ITEM_NAME_LENGTH];
                 DVGALNACalNVResult.aLNAvsFreq[i].oNVitem.aRFNVItemData = new byte[QMSL_NV_MANAGER_COMPRESSED_VALUE_MAX_SIZE];                
             }
 
             DVGALNACalNVResult.aLTELNAOffset.iLNAOffset = new short[16];
             DVGALNACalNVResult.aLTELNAOffset.oNVitem = new QMSL_RFCAL_NV_Item();
-            DVGALNACalNVResult.aLTELNAOffset.oNVitem.aNVItemData = new byte[128];
+            DVGALNACalNVResult.aLTELNAOffset.oNVitem.aNVItemData = new byte[DIAG_NV_ITEM_DATA_SIZE];
             DVGALNACalNVResult.aLTELNAOffset.oNVitem.sNVName = new char[QMSL_NV_MANAGER_NV_ITEM_NAME_LENGTH];
             DVGALNACalNVResult.aLTELNAOffset.oNVitem.aRFNVItemData = new byte[QMSL_NV_MANAGER_COMPRESSED_VALUE_MAX_SIZE];
 
             DVGALNACalNVResult.aLTELNAOffsetvsFreq.iLNAOffsetVsFreq = new short[128];
             DVGALNACalNVResult.aLTELNAOffsetvsFreq.iLNAOffsetVsFreqItem = new short[128];
             DVGALNACalNVResult.aLTELNAOffsetvsFreq.oNVitem = new QMSL_RFCAL_NV_Item();
-            DVGALNACalNVResult.aLTELNAOffsetvsFreq.oNVitem.aNVItemData = new byte[128];
+            DVGALNACalNVResult.aLTELNAOffsetvsFreq.oNVitem.aNVItemData = new byte[DIAG_NV_ITEM_DATA_SIZE];
             DVGALNACalNVResult.aLTELNAOffsetvsFreq.oNVitem.sNVName = new char[QMSL_NV_MANAGER_NV_ITEM_NAME_LENGTH];
             DVGALNACalNVResult.aLTELNAOffsetvsFreq.oNVitem.aRFNVItemData = new byte[QMSL_NV_MANAGER_COMPRESSED_VALUE_MAX_SIZE];
                        
@@ -351,20 +351,20 @@ namespace Factory_tool_ralsaria
             QMSL_CDMA_Rx_DVGA_LNA_Cal_NV_Result DVGALNACalNVResult = new QMSL_CDMA_Rx_DVGA_LNA_Cal_NV_Result();
             DVGALNACalNVResult.aDVGA = new QMSL_CDMA_Rx_DVGA_NV_Result();
             DVGALNACalNVResult.aDVGA.oNVitem = new QMSL_RFCAL_NV_Item();
-            DVGALNACalNVResult.aDVGA.oNVitem.aNVItemData = new byte[128];
+            DVGALNACalNVResult.aDVGA.oNVitem.aNVItemData = new byte[DIAG_NV_ITEM_DATA_SIZE];
             DVGALNACalNVResult.aDVGA.oNVitem.sNVName = new char[QMSL_NV_MANAGER_NV_ITEM_NAME_LENGTH];
             DVGALNACalNVResult.aDVGAvsFreq = new QMSL_CDMA_Rx_DVGA_VS_FREQ_NV_Result();
             DVGALNACalNVResult.aDVGAvsFreq.iDVGAOffsetVsFreq = new char[QMSL_NV_MANAGER_MAX_DVGA_LNA_OFFSET_VS_FREQ_SIZE];
             DVGALNACalNVResult.aDVGAvsFreq.iDVGAOffsetVsFreqItem = new short[64];
             DVGALNACalNVResult.aDVGAvsFreq.oNVitem = new QMSL_RFCAL_NV_Item();
-            DVGALNACalNVResult.aDVGAvsFreq.oNVitem.aNVItemData = new byte[128];
+            DVGALNACalNVResult.aDVGAvsFreq.oNVitem.aNVItemData = new byte[DIAG_NV_ITEM_DATA_SIZE];
             DVGALNACalNVResult.aDVGAvsFreq.oNVitem.sNVName = new char[QMSL_NV_MANAGER_NV_ITEM_NAME_LENGTH];
             DVGALNACalNVResult.aDVGAvsFreq.oNVitem.aRFNVItemData = new byte[QMSL_NV_MANAGER_COMPRESSED_VALUE_MAX_SIZE];
             DVGALNACalNVResult.aLNA = new QMSL_CDMA_Rx_LNA_NV_Result[QMSL_NV_MANAGER_MAX_LNA_RANGES];
             for (int i = 0; i < QMSL_NV_MANAGER_MAX_LNA_RANGES; i++)
             {
                 DVGALNACalNVResult.aLNA[i].oNVitem = new QMSL_RFCAL_NV_Item();
-                DVGALNACalNVResult.aLNA[i].oNVitem.aNVItemData = new byte[128];
+                DVGALNACalNVResult.aLNA[i].oNVitem.aNVItemData = new byte[DIAG_NV_ITEM_DATA_SIZE];
                 DVGALNACalNVResult.aLNA[i].oNVitem.sNVName = new char[QMSL_NV_MANAGER_NV_ITEM_NAME_LENGTH];
                 DVGALNACalNVResult.aLNA[i].oNVitem.aRFNVItemData = new byte[QMSL_NV_MANAGER_COMPRESSED_VALUE_MAX_SIZE];
 
@@ -376,21 +376,21 @@ namespace Factory_tool_ralsaria
                 DVGALNACalNVResult.aLNAvsFreq[i].iLNAOffsetVsFreq = new char[QMSL_NV_MANAGER_MAX_DVGA_LNA_OFFSET_VS_FREQ_SIZE];
                 DVGALNACalNVResult.aLNAvsFreq[i].iLNAOffsetVsFreqItem = new char[64];
                 DVGALNACalNVResult.aLNAvsFreq[i].oNVitem = new QMSL_RFCAL_NV_Item();
-                DVGALNACalNVResult.aLNAvsFreq[i].oNVitem.aNVItemData = new byte[128];
+                DVGALNACalNVResult.aLNAvsFreq[i].oNVitem.aNVItemData = new byte[DIAG_NV_ITEM_DATA_SIZE];
                 DVGALNACalNVResult.aLNAvsFreq[i].oNVitem.sNVName = new char[QMSL_NV_MANAGER_NV_ITEM_NAME_LENGTH];
                 DVGALNACalNVResult.aLNAvsFreq[i].oNVitem.aRFNVItemData = new byte[QMSL_NV_MANAGER_COMPRESSED_VALUE_MAX_SIZE];
             }
 
             DVGALNACalNVResult.aLTELNAOffset.iLNAOffset = new short[16];
             DVGALNACalNVResult.aLTELNAOffset.oNVitem = new QMSL_RFCAL_NV_Item();
-            DVGALNACalNVResult.aLTELNAOffset.oNVitem.aNVItemData = new byte[128];
+            DVGALNACalNVResult.aLTELNAOffset.oNVitem.aNVItemData = new byte[DIAG_NV_ITEM_DATA_SIZE];
             DVGALNACalNVResult.aLTELNAOffset.oNVitem.sNVName = new char[QMSL_NV_MANAGER_NV_ITEM_NAME_LENGTH];
             DVGALNACalNVResult.aLTELNAOffset.oNVitem.aRFNVItemData = new byte[QMSL_NV_MANAGER_COMPRESSED_VALUE_MAX_SIZE];
 
             DVGALNACalNVResult.aLTELNAOffsetvsFreq.iLNAOffsetVsFreq = new short[128];
             DVGALNACalNVResult.aLTELNAOffsetvsFreq.iLNAOffsetVsFreqItem = new short[128];
             DVGALNACalNVResult.aLTELNAOffsetvsFreq.oNVitem = new QMSL_RFCAL_NV_Item();
-            DVGALNACalNVResult.aLTELNAOffsetvsFreq.oNVitem.aNVItemData = new byte[128];
+            DVGALNACalNVResult.aLTELNAOffsetvsFreq.oNVitem.aNVItemData = new byte[DIAG_NV_ITEM_DATA_SIZE];
             DVGALNACalNVResult.aLTELNAOffsetvsFreq.oNVitem.sNVName = new char[QMSL_NV_MANAGER_NV_ITEM_NAME_LENGTH];
             DVGALNACalNVResult.aLTELNAOffsetvsFreq.oNVitem.aRFNVItemData = new byte[QMSL_NV_MANAGER_COMPRESSED_VALUE_MAX_SIZE];
 
@@ -529,7 +529,7 @@ namespace Factory_tool_ralsaria
         public void AddtoNVManager(byte[] data, Int16 nv_id, char[] nv_name)
         {
             QMSL_RFCAL_NV_Item pNVItem = new QMSL_RFCAL_NV_Item();
-            pNVItem.aNVItemData = new byte[128];
+            pNVItem.aNVItemData = new byte[DIAG_NV_ITEM_DATA_SIZE];
 
             // data must be at most 128 bytes to fit the item buffer. Convert.ToByte would throw
             // above 255 anyway.
@@ -679,7 +679,7 @@ namespace Factory_tool_ralsaria
             ushort GSM_nvMode = GetNvModeID(tech, band);
 
             QMSL_RFCAL_NV_Item GSM_CalARFCNData = new QMSL_RFCAL_NV_Item();
-            GSM_CalARFCNData.aNVItemData = new byte[128];
+            GSM_CalARFCNData.aNVItemData = new byte[DIAG_NV_ITEM_DATA_SIZE];
             GSM_CalARFCNData.sNVName = new char[QMSL_NV_MANAGER_NV_ITEM_NAME_LENGTH];
             // 0x01 requests the ARFCN NV item in compressed form. The filled item is not returned
             // to the caller, only the status byte.

@@ -297,9 +297,9 @@ namespace Factory_tool_ralsaria
                /// 50 ANSI bytes including any terminator; longer names do not fit, and unused bytes
                /// come through as whatever the native side wrote.
                /// </summary>
-               [MarshalAs(UnmanagedType.ByValArray, SizeConst = 50)]
+               [MarshalAs(UnmanagedType.ByValArray, SizeConst = QMSL_NV_MANAGER_NV_ITEM_NAME_LENGTH)]
             public char[] sNVName; //NV Name
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 128)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = DIAG_NV_ITEM_DATA_SIZE)]
             public byte[] aNVItemData; //Element Array for a given NV
             /// <summary>
             /// Only the first iNumOfBytes entries of aNVItemData are meaningful; the range is 0 to
@@ -355,7 +355,7 @@ namespace Factory_tool_ralsaria
                /// Each entry carries 2 + 2 + 50 + 2 = 56 bytes at Pack = 1, so the whole status
                /// block is 57344 bytes plus the four-byte count.
                /// </summary>
-               [MarshalAs(UnmanagedType.ByValArray, SizeConst = 50)]
+               [MarshalAs(UnmanagedType.ByValArray, SizeConst = QMSL_NV_MANAGER_NV_ITEM_NAME_LENGTH)]
             public char[] sNVName;
             public UInt16 iWriteMethod;
         }

@@ -233,7 +233,7 @@ namespace Factory_tool_ralsaria
             }
 
             oTxNVItemData.oTxCalNVItem = new QMSL_RFCAL_NV_Item();
-            oTxNVItemData.oTxCalNVItem.aNVItemData = new byte[128];
+            oTxNVItemData.oTxCalNVItem.aNVItemData = new byte[DIAG_NV_ITEM_DATA_SIZE];
             oTxNVItemData.oTxCalNVItem.sNVName = new char[QMSL_NV_MANAGER_NV_ITEM_NAME_LENGTH];
             oTxNVItemData.oTxCalNVItem.aRFNVItemData = new byte[
                     QMSL_NV_MANAGER_COMPRESSED_VALUE_MAX_SIZE
@@ -477,7 +477,7 @@ namespace Factory_tool_ralsaria
             }
 
             oTxNVItemData.oTxCalNVItem = new QMSL_RFCAL_NV_Item();
-            oTxNVItemData.oTxCalNVItem.aNVItemData = new byte[128];
+            oTxNVItemData.oTxCalNVItem.aNVItemData = new byte[DIAG_NV_ITEM_DATA_SIZE];
             oTxNVItemData.oTxCalNVItem.sNVName = new char[QMSL_NV_MANAGER_NV_ITEM_NAME_LENGTH];
             oTxNVItemData.oTxCalNVItem.aRFNVItemData = new byte[
                     QMSL_NV_MANAGER_COMPRESSED_VALUE_MAX_SIZE

@@ -1955,12 +1955,12 @@ namespace Factory_tool_ralsaria
                     {
                         ushort ERROR = 0;
 
-                        byte[] NV2949 = new byte[128];
+                        byte[] NV2499 = new byte[QMSLWrapper.DIAG_NV_ITEM_DATA_SIZE];
                         // The block is read before it is changed so that only the byte at iflag is
                         // rewritten and the other bytes are written back as they were read. If the
                         // read fails, nothing is written, so the other stations' flags stay; only an
                         // item never written yet is written from the zeroed buffer.
-                        m_Work.m_qmsl.ReadNV(2499, ref NV2949[0], NV2949.Length, ref ERROR);
+                        m_Work.m_qmsl.ReadNV(2499, ref NV2499[0], NV2499.Length, ref ERROR);
                         if (ERROR != 0)
                         {
                             AddStringtoLog("Read NV2499 Fail! !", MessageType.LOG_WARNING);
@@ -1975,10 +1975,10 @@ namespace Factory_tool_ralsaria
                         // uses offset 6. Names this switch does not know leave iflag at 0 and are
                         // skipped.
                         if (TotalTestResult == "FAIL")
-                            NV2949[iflag] = 70;
+                            NV2499[iflag] = 70;
                         else
-                            NV2949[iflag] = 80;
-                        m_Work.m_qmsl.WriteNV(2499, ref NV2949[0], NV2949.Length, ref ERROR);
+                            NV2499[iflag] = 80;
+                        m_Work.m_qmsl.WriteNV(2499, ref NV2499[0], NV2499.Length, ref ERROR);
                         if (ERROR != 0)
                         {
                             AddStringtoLog("write NV2499 Fail! !station = " + splitstr[i], MessageType.LOG_WARNING);
@@ -2043,7 +2043,7 @@ namespace Factory_tool_ralsaria
                     if (iflag != 0 && m_Work != null)
                     {
                         ushort ERROR = 0;
-                        byte[] NV6853 = new byte[128];
+                        byte[] NV6853 = new byte[QMSLWrapper.DIAG_NV_ITEM_DATA_SIZE];
                         m_Work.m_qmsl.ReadNV(6853, ref NV6853[0], NV6853.Length, ref ERROR);
                         if (ERROR != 0)
                         {

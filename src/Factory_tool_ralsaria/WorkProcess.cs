@@ -255,7 +255,7 @@ namespace Factory_tool_ralsaria
         private bool ReadPhoneNumbers()
         {
             Config config = m_form.Config_Parameter;
-            byte[] data = new byte[128];
+            byte[] data = new byte[QMSLWrapper.DIAG_NV_ITEM_DATA_SIZE];
             if (config.Phone_PSNRead_enable)
             {
                 if (!ReadItem(NV_PSN, data, "PSN"))
