@@ -404,12 +404,12 @@ namespace Factory_tool_ralsaria
                         i++;
                     }
 
-                    string[] n_ren = new string[testitemnumber];
-                    string[] n_low = new string[testitemnumber];
-                    string[] n_ok = new string[testitemnumber];
-                    string[] n_fail = new string[testitemnumber];
-                    string[] n_zuo = new string[testitemnumber];
-                    string[] n_you = new string[testitemnumber];
+                    string[] itemNames = new string[testitemnumber];
+                    string[] itemLowSpecs = new string[testitemnumber];
+                    string[] itemAvgCounts = new string[testitemnumber];
+                    string[] itemHighSpecs = new string[testitemnumber];
+                    string[] itemUnits = new string[testitemnumber];
+                    string[] itemErrorCodes = new string[testitemnumber];
                     this.RunTestItemOLVL = new string[testitemnumber];
                     this.RunTestItemFCHLVL = new string[testitemnumber];
                     this.RunTestItemDATARATE = new string[testitemnumber];
@@ -426,27 +426,26 @@ namespace Factory_tool_ralsaria
                             continue;
                         }
                         myXmlTextReader.MoveToAttribute("Name");
-                        n_ren[j] = myXmlTextReader.Value;
+                        itemNames[j] = myXmlTextReader.Value;
                         // Only MinPower and MaxPower take their own input level. All other items
                         // use the band-wide ILVL.
-                        switch (n_ren[j])
+                        switch (itemNames[j])
                         {
                             case "MinPower": myXmlTextReader.MoveToAttribute("ILVL"); CDMA_Min_Power_ILVL = myXmlTextReader.Value; break;
                             case "MaxPower": myXmlTextReader.MoveToAttribute("ILVL"); CDMA_Max_Power_ILVL = myXmlTextReader.Value; break;
                         }
-                        // n_ok holds AvgCount, n_low LowSpec, n_fail HighSpec, n_zuo Unit and
-                        // n_you ErrorCode. Multi-value items hold comma-separated lists that are
-                        // split per sub-result below.
+                        // Multi-value items hold comma-separated lists that are split per
+                        // sub-result below.
                         myXmlTextReader.MoveToAttribute("AvgCount");
-                        n_ok[j] = myXmlTextReader.Value;
+                        itemAvgCounts[j] = myXmlTextReader.Value;
                         myXmlTextReader.MoveToAttribute("LowSpec");
-                        n_low[j] = myXmlTextReader.Value;
+                        itemLowSpecs[j] = myXmlTextReader.Value;
                         myXmlTextReader.MoveToAttribute("HighSpec");
-                        n_fail[j] = myXmlTextReader.Value;
+                        itemHighSpecs[j] = myXmlTextReader.Value;
                         myXmlTextReader.MoveToAttribute("Unit");
-                        n_zuo[j] = myXmlTextReader.Value;
+                        itemUnits[j] = myXmlTextReader.Value;
                         myXmlTextReader.MoveToAttribute("ErrorCode");
-                        n_you[j] = myXmlTextReader.Value;
+                        itemErrorCodes[j] = myXmlTextReader.Value;
                         myXmlTextReader.MoveToAttribute("OLVL");
                         this.RunTestItemOLVL[j] = myXmlTextReader.Value;
                         myXmlTextReader.MoveToAttribute("FCHLVL");
@@ -487,58 +486,58 @@ namespace Factory_tool_ralsaria
 
                         for (j = 0; j < testitemnumber; j++)
                         {
-                            switch (n_ren[j])
+                            switch (itemNames[j])
                             {
                                 // Current turns on MaxPower as well and reuses the Current
                                 // AvgCount as the MaxPower count.
                                 case "Current":
                                     this.CDMA_TestItemMeas.Current = "ON";
                                     this.CDMA_TestItemMeas.MaxPower = "ON";
-                                    CDMA_TestItemCount.MaxPower = n_ok[j]; break;
+                                    CDMA_TestItemCount.MaxPower = itemAvgCounts[j]; break;
                                 case "Freq_Error": this.CDMA_TestItemMeas.FreError = "ON"; break;
                                 case "MaxPower":
                                     this.CDMA_TestItemMeas.MaxPower = "ON";
-                                    CDMA_TestItemCount.MaxPower = n_ok[j]; break;
+                                    CDMA_TestItemCount.MaxPower = itemAvgCounts[j]; break;
                                 case "MinPower":
                                     this.CDMA_TestItemMeas.MinPower = "ON";
-                                    CDMA_TestItemCount.MinPower = n_ok[j]; break;
+                                    CDMA_TestItemCount.MinPower = itemAvgCounts[j]; break;
                                 case "Standby_OutputPower":
                                     this.CDMA_TestItemMeas.Standby_OutputPower = "ON";
-                                    CDMA_TestItemCount.Standby_OutputPower = n_ok[j]; break;
+                                    CDMA_TestItemCount.Standby_OutputPower = itemAvgCounts[j]; break;
                                 case "Gated_OutputPower":
                                     this.CDMA_TestItemMeas.Gated_OutputPower = "ON";
-                                    CDMA_TestItemCount.Gated_OutputPower = n_ok[j]; break;
+                                    CDMA_TestItemCount.Gated_OutputPower = itemAvgCounts[j]; break;
                                 case "RCPA":
                                     this.CDMA_TestItemMeas.RCPA = "ON";
-                                    CDMA_TestItemCount.RCPA = n_ok[j]; break;
+                                    CDMA_TestItemCount.RCPA = itemAvgCounts[j]; break;
                                 case "Time_Ref":
                                     this.CDMA_TestItemMeas.Time_Ref = "ON";
-                                    CDMA_TestItemCount.Time_Ref = n_ok[j]; break;
+                                    CDMA_TestItemCount.Time_Ref = itemAvgCounts[j]; break;
                                 case "Quality":
                                     this.CDMA_TestItemMeas.Quality = "ON";
-                                    CDMA_TestItemCount.Quality = n_ok[j]; break;
+                                    CDMA_TestItemCount.Quality = itemAvgCounts[j]; break;
                                 case "CodeDomain_Power":
                                     this.CDMA_TestItemMeas.CodeDomain_Power = "ON";
-                                    CDMA_TestItemCount.CodeDomain_Power = n_ok[j]; break;
+                                    CDMA_TestItemCount.CodeDomain_Power = itemAvgCounts[j]; break;
                                 case "OLOP":
                                     this.CDMA_TestItemMeas.OLOP = "ON";
-                                    CDMA_TestItemCount.OLOP = n_ok[j]; break;
+                                    CDMA_TestItemCount.OLOP = itemAvgCounts[j]; break;
                                 case "OLPC_TimeResponse":
                                     this.CDMA_TestItemMeas.OLPC_TimeResponse = "ON";
-                                    CDMA_TestItemCount.OLPC_TimeResponse = n_ok[j]; break;
+                                    CDMA_TestItemCount.OLPC_TimeResponse = itemAvgCounts[j]; break;
                                 // The config name "ACPR" drives the SEM measurement and SEM count.
                                 case "ACPR":
                                     this.CDMA_TestItemMeas.SEM = "ON";
-                                    CDMA_TestItemCount.SEM = n_ok[j]; break;
+                                    CDMA_TestItemCount.SEM = itemAvgCounts[j]; break;
                                 case "OBW":
                                     this.CDMA_TestItemMeas.OBW = "ON";
-                                    CDMA_TestItemCount.OBW = n_ok[j]; break;
+                                    CDMA_TestItemCount.OBW = itemAvgCounts[j]; break;
                                 case "AccessChan_Probe":
                                     this.CDMA_TestItemMeas.AccessChan_Probe = "ON";
-                                    CDMA_TestItemCount.AccessChan_Probe = n_ok[j]; break;
+                                    CDMA_TestItemCount.AccessChan_Probe = itemAvgCounts[j]; break;
                                 case "REF_DynRange":
                                     this.CDMA_TestItemMeas.REF_DynRange = "ON";
-                                    CDMA_TestItemCount.REF_DynRange = n_ok[j]; break;
+                                    CDMA_TestItemCount.REF_DynRange = itemAvgCounts[j]; break;
                             }
                         }
 
@@ -558,12 +557,12 @@ namespace Factory_tool_ralsaria
                             bool iPT = false;
                             string[] lowsp = new string[20];
                             string[] highsp = new string[20];
-                            string[] Zuo = new string[20];
+                            string[] units = new string[20];
                             // Result names follow the pattern
                             // CDMA_Band<band>_ULCH<channel>_<item>. Multi-value items swap the
                             // last part for a data rate, level, name or probe number.
-                            string n = "CDMA_Band" + CDMA_Band + "_ULCH" + sArray[chanum] + "_" + n_ren[j];
-                            switch (n_ren[j])
+                            string n = "CDMA_Band" + CDMA_Band + "_ULCH" + sArray[chanum] + "_" + itemNames[j];
+                            switch (itemNames[j])
                             {
 
                                 case "MaxPower": if (iPT == false) return false; break;
@@ -576,8 +575,8 @@ namespace Factory_tool_ralsaria
                                     // RCPA gives one result per comma-separated DATARATE entry of
                                     // the item.
                                     string[] datarateRCP = RunTestItemDATARATE[j].Split(',');
-                                    lowsp = n_low[j].Split(',');
-                                    highsp = n_fail[j].Split(',');
+                                    lowsp = itemLowSpecs[j].Split(',');
+                                    highsp = itemHighSpecs[j].Split(',');
                                     for (int datacnt = 0; datacnt < datarateRCP.Length; datacnt++)
                                     {
                                         n = "CDMA_Band" + CDMA_Band + "_ULCH" + sArray[chanum] + "_Datarate" + datarateRCP[datacnt];
@@ -593,9 +592,9 @@ namespace Factory_tool_ralsaria
                                     for (int qualitycnt = 0; qualitycnt < qualityName.Length; qualitycnt++)
                                     {
                                         n = "CDMA_Band" + CDMA_Band + "_ULCH" + sArray[chanum] + "_" + qualityName[qualitycnt];
-                                        lowsp = n_low[j].Split(',');
-                                        highsp = n_fail[j].Split(',');
-                                        Zuo = n_zuo[j].Split(',');
+                                        lowsp = itemLowSpecs[j].Split(',');
+                                        highsp = itemHighSpecs[j].Split(',');
+                                        units = itemUnits[j].Split(',');
                                         if (iPT == false) return false;
                                     }
                                     break;
@@ -606,8 +605,8 @@ namespace Factory_tool_ralsaria
                                     for (int trcnt = 0; trcnt < timeRes.Length; trcnt++)
                                     {
                                         n = "CDMA_Band" + CDMA_Band + "_ULCH" + sArray[chanum] + "_TimeResponse" + timeRes[trcnt];
-                                        lowsp = n_low[j].Split(',');
-                                        highsp = n_fail[j].Split(',');
+                                        lowsp = itemLowSpecs[j].Split(',');
+                                        highsp = itemHighSpecs[j].Split(',');
                                         if (iPT == false) return false;
                                     }
                                     break;
@@ -619,27 +618,27 @@ namespace Factory_tool_ralsaria
                                     for (int olvlcnt = 0; olvlcnt < olvls.Length; olvlcnt++)
                                     {
                                         n = "CDMA_Band" + CDMA_Band + "_ULCH" + sArray[chanum] + "_OLVL" + olvls[olvlcnt];
-                                        lowsp = n_low[j].Split(',');
-                                        highsp = n_fail[j].Split(',');
+                                        lowsp = itemLowSpecs[j].Split(',');
+                                        highsp = itemHighSpecs[j].Split(',');
                                         if (iPT == false) return false;
                                     }
                                     break;
                                 case "OBW": if (iPT == false) return false; break;
                                 case "SEM":
-                                    string[] lqu = CDMA_SEM_Name.Split(',');
+                                    string[] semNames = CDMA_SEM_Name.Split(',');
 
-                                    for (int lqucnt = 0; lqucnt < lqu.Length; lqucnt++)
+                                    for (int semcnt = 0; semcnt < semNames.Length; semcnt++)
                                     {
-                                        n = "CDMA_Band" + CDMA_Band + "_ULCH" + sArray[chanum] + "_" + lqu[lqucnt];
-                                        Zuo = n_zuo[j].Split(',');
-                                        lowsp = n_low[j].Split(',');
-                                        highsp = n_fail[j].Split(',');
+                                        n = "CDMA_Band" + CDMA_Band + "_ULCH" + sArray[chanum] + "_" + semNames[semcnt];
+                                        units = itemUnits[j].Split(',');
+                                        lowsp = itemLowSpecs[j].Split(',');
+                                        highsp = itemHighSpecs[j].Split(',');
                                         if (iPT == false) return false;
                                     }
                                     break;
                                 case "AccessChan_Probe":
-                                    lowsp = n_low[j].Split(',');
-                                    highsp = n_fail[j].Split(',');
+                                    lowsp = itemLowSpecs[j].Split(',');
+                                    highsp = itemHighSpecs[j].Split(',');
                                     string APAC_temp1 = Convert.ToString(Convert.ToDouble(CDMA_TestItemResult.AccessChan_Probe[0]) + 1.2);
                                     string APAC_temp2 = Convert.ToString(Convert.ToDouble(CDMA_TestItemResult.AccessChan_Probe[0]) - 1.2);
 
@@ -692,8 +691,8 @@ namespace Factory_tool_ralsaria
                                     {
                                         n = "CDMA_Band" + CDMA_Band + "_ULCH" + sArray[chanum] + "_OLVL" + olvlsREF[olvlcnt];
 
-                                        lowsp = n_low[j].Split(',');
-                                        highsp = n_fail[j].Split(',');
+                                        lowsp = itemLowSpecs[j].Split(',');
+                                        highsp = itemHighSpecs[j].Split(',');
                                         if (iPT == false) return false;
                                     }
                                     break;
