@@ -16,14 +16,14 @@ namespace Factory_tool_ralsaria
     {
         /// <summary>
         /// These are static, so every instance, PowerSupply subclasses included, shares one session
-        /// array. A Set_thread call on any instance replaces it for all of them.
+        /// array. A SetSessionCount call on any instance replaces it for all of them.
         /// </summary>
         private static ResourceManager[] rm = null;
         private static FormattedIO488[] GPIBequip = null;
         
         public string Info;
         public bool Initialized;
-        private int thread;
+        private int sessionCount;
         public GPIBClass()
         {
             Initialized = false;
@@ -31,16 +31,16 @@ namespace Factory_tool_ralsaria
         }
 
         /// <summary>
-        /// Allocates Pthread fresh, unopened sessions. Until this runs the arrays are null, so
+        /// Allocates count fresh, unopened sessions. Until this runs the arrays are null, so
         /// every I/O method throws.
         /// </summary>
-        public void Set_thread(int Pthread)
+        public void SetSessionCount(int count)
         {
-            thread = Pthread;
-            rm = new ResourceManager[thread];
-            GPIBequip = new FormattedIO488[thread];
+            sessionCount = count;
+            rm = new ResourceManager[sessionCount];
+            GPIBequip = new FormattedIO488[sessionCount];
 
-            for (int i = 0; i < thread; i++)
+            for (int i = 0; i < sessionCount; i++)
             {
                 rm[i] = new ResourceManager();
                 GPIBequip[i] = new FormattedIO488();
@@ -58,7 +58,7 @@ namespace Factory_tool_ralsaria
             {
                 String[] address1 = address.Split(',');
                 String[] port1 = port.Split(',');
-                this.Set_thread(address1.Length);
+                this.SetSessionCount(address1.Length);
                 for (int i = 0; i < address1.Length; i++)
                 {
                     String instr = "GPIB" + port1[i] + "::" + address1[i] + "::INSTR";
@@ -99,9 +99,7 @@ namespace Factory_tool_ralsaria
         /// </summary>
         public string Read( int number = 0)
         {
-            string buffer = GPIBequip[number].ReadString();
-            string buffer1 = buffer.Replace("\n", "");
-            return buffer1;
+            return GPIBequip[number].ReadString().Replace("\n", "");
 
         }
 
@@ -144,9 +142,7 @@ namespace Factory_tool_ralsaria
         public string ReadWrite(string command, int number = 0)
         {
             GPIBequip[number].WriteString(command, true);
-            string buffer = GPIBequip[number].ReadString();
-            string buffer1 = buffer.Replace("\n", "");
-            return buffer1;
+            return GPIBequip[number].ReadString().Replace("\n", "");
         }
         /// <summary>
         /// Sends the query every 200 ms until the reply contains Flag, then waits a further 200 ms
@@ -398,15 +394,11 @@ namespace Factory_tool_ralsaria
 
         public override void SetVoltLevel(double fLevel)
         {
-            string strPrintBuf;
-            strPrintBuf = "VOLT " + fLevel.ToString();
-            m_PowerSupply.WriteString(strPrintBuf, true);
+            m_PowerSupply.WriteString("VOLT " + fLevel.ToString(), true);
         }
         public override void SetCurrentLevel(double fLevel)
         {
-            string strPrintBuf;
-            strPrintBuf = "CURR " + fLevel.ToString();
-            m_PowerSupply.WriteString(strPrintBuf, true);
+            m_PowerSupply.WriteString("CURR " + fLevel.ToString(), true);
         }
 
 
