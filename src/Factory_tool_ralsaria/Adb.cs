@@ -16,7 +16,7 @@ namespace Factory_tool_ralsaria
  
         protected Ralsaria m_form;
 
-        private string AdbResonseData = "";
+        private string AdbResponseData = "";
         private Boolean AdbResponseDone = false;
 
         public Adb(Ralsaria rf_form)
@@ -32,12 +32,11 @@ namespace Factory_tool_ralsaria
         public bool FindADBDevice(int TimeOut=60)
         {
             int tryCount = 0;
-            int MegTime = TimeOut; // overtime
             m_form.AddStringtoLog("Finding ADB Device .........", MessageType.LOG_NORMAL);
             try
             {
                 string mStr;
-                Process p = new Process();
+                Process p;
 
                 m_form.AddStringtoLog("Searching ADB Device.", MessageType.LOG_NORMAL);
                 do
@@ -91,7 +90,7 @@ namespace Factory_tool_ralsaria
                         System.Threading.Thread.Sleep(1000);
                         m_form.AddStringtoLog("Trying get ADB TryCount=" + tryCount, MessageType.LOG_WARNING);
                     }
-                } while ((!mStr.Contains("device")) && (++tryCount < MegTime));
+                } while ((!mStr.Contains("device")) && (++tryCount < TimeOut));
                 if (mStr.Contains("device"))
                 {
                     m_form.AddStringtoLog("ADB " + mStr + " found", MessageType.LOG_NORMAL);
@@ -156,7 +155,7 @@ namespace Factory_tool_ralsaria
             p.Start();
             // Reading stdout to the end before WaitForExit keeps the child from blocking on a full
             // pipe buffer.
-            string output = p.StandardOutput.ReadToEnd();
+            p.StandardOutput.ReadToEnd();
 
             p.WaitForExit();
             return true;
@@ -172,8 +171,7 @@ namespace Factory_tool_ralsaria
             p.StartInfo.RedirectStandardError = true;
             p.StartInfo.CreateNoWindow = true;
             p.Start();
-            string output = "";
-            output = p.StandardOutput.ReadToEnd();
+            p.StandardOutput.ReadToEnd();
 
             p.WaitForExit();
             return p.ExitCode == 0;
@@ -188,7 +186,7 @@ namespace Factory_tool_ralsaria
         {
             // The response fields are shared by the whole instance. They are reset here, so only
             // one command per instance may be in flight at a time.
-            AdbResonseData = "";
+            AdbResponseData = "";
             AdbResponseDone = false;
             m_form.AddStringtoLog("Send ADB command " + Command, MessageType.LOG_NORMAL);
             Process p = new Process();
@@ -209,15 +207,15 @@ namespace Factory_tool_ralsaria
                 // loop count runs out.
                 if (AdbResponseDone)
                 {
-                    if ((AdbResonseData.ToLower().Contains(output) == true) && (AdbResonseData.ToLower().Contains(Error) == false))
+                    if ((AdbResponseData.ToLower().Contains(output) == true) && (AdbResponseData.ToLower().Contains(Error) == false))
                     {
-                        m_form.AddStringtoLog("Send command pass. return = " + AdbResonseData, MessageType.LOG_NORMAL);
+                        m_form.AddStringtoLog("Send command pass. return = " + AdbResponseData, MessageType.LOG_NORMAL);
                         p.Close();
                         return true;
                     }
-                    else if (AdbResonseData.ToLower().Contains(Error))
+                    else if (AdbResponseData.ToLower().Contains(Error))
                     {
-                        m_form.AddStringtoLog("Send command fail. return = " + AdbResonseData, MessageType.LOG_ERROR);
+                        m_form.AddStringtoLog("Send command fail. return = " + AdbResponseData, MessageType.LOG_ERROR);
                         p.Close();
                         return false;
                     }
@@ -225,12 +223,12 @@ namespace Factory_tool_ralsaria
                 }
                 
               m_form.AddStringtoLog("Send command ongoing,Duration = "+sendtime.ToString(), MessageType.LOG_NORMAL);
-                m_form.AddStringtoLog("return = " + AdbResonseData, MessageType.LOG_NORMAL);
+                m_form.AddStringtoLog("return = " + AdbResponseData, MessageType.LOG_NORMAL);
                 System.Threading.Thread.Sleep(1500);
             } while (++sendtime < 10) ;
             if (sendtime >= 10)
             {
-                m_form.AddStringtoLog("Send command overtime. return = " + AdbResonseData, MessageType.LOG_ERROR);
+                m_form.AddStringtoLog("Send command overtime. return = " + AdbResponseData, MessageType.LOG_ERROR);
                 p.Close();
                 return false;
             }
@@ -245,7 +243,7 @@ namespace Factory_tool_ralsaria
         public bool Send_CMD_Output(string Command, ref string output)
         {
             output = "";
-            AdbResonseData = "";
+            AdbResponseData = "";
             AdbResponseDone = false;
             m_form.AddStringtoLog("Send ADB command " + Command, MessageType.LOG_NORMAL);
             Process p = new Process();
@@ -262,19 +260,19 @@ namespace Factory_tool_ralsaria
             {
                 if (AdbResponseDone)
                 {
-                    output = AdbResonseData;
+                    output = AdbResponseData;
                     m_form.AddStringtoLog("Send command pass. return = " + output, MessageType.LOG_NORMAL);
                     p.Close();
                     return true;
                 }
 
                 m_form.AddStringtoLog("Send command ongoing,Duration = " + sendtime.ToString(), MessageType.LOG_NORMAL);
-                m_form.AddStringtoLog("return = " + AdbResonseData, MessageType.LOG_NORMAL);
+                m_form.AddStringtoLog("return = " + AdbResponseData, MessageType.LOG_NORMAL);
                 System.Threading.Thread.Sleep(1500);
             } while (++sendtime < 10);
             if (sendtime >= 10)
             {
-                m_form.AddStringtoLog("Send command overtime. return = " + AdbResonseData, MessageType.LOG_ERROR);
+                m_form.AddStringtoLog("Send command overtime. return = " + AdbResponseData, MessageType.LOG_ERROR);
                 p.Close();
                 return false;
             }
@@ -290,7 +288,7 @@ namespace Factory_tool_ralsaria
             // Empty lines are dropped.
             if (!String.IsNullOrEmpty(e.Data))
             {
-                AdbResonseData = AdbResonseData + e.Data;
+                AdbResponseData = AdbResponseData + e.Data;
             }
             // A null Data marks the end of the redirected stream. Only that sets the done flag.
             if(e.Data == null)

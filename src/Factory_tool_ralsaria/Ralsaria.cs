@@ -1273,8 +1273,7 @@ namespace Factory_tool_ralsaria
                 if (ShowDataImei == "")
                     ShowDataImei = "0";
 
-                String CommandSave = "0";
-                CommandSave = "insert into TestResults (TestStation,TestName,LSpec,Result,HSpec,Unit,ErrorCode,BoardNo, Comment,TestStatus,Standard,IMEI,DLCH,ULCH,BandNumber,OLVL,ILVL) values (?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?)";
+                String CommandSave = "insert into TestResults (TestStation,TestName,LSpec,Result,HSpec,Unit,ErrorCode,BoardNo, Comment,TestStatus,Standard,IMEI,DLCH,ULCH,BandNumber,OLVL,ILVL) values (?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?)";
                 string[] CommandValues = new string[]
                 {
                     Config_Parameter.Station_name, ShowDataLog.sTestItem, ShowDataLog.sLSpec, ShowDataLog.Result, ShowDataLog.sHSpec, ShowDataLog.sUnits,
