@@ -303,10 +303,10 @@ namespace Factory_tool_ralsaria
                 else
                 {
                     m_form.AddStringtoLog("MATLAB initialized pass.\r\nStart to initial now..........", MessageType.LOG_NORMAL);
-                    StringBuilder test1 = new StringBuilder(m_form.Config_Parameter.WCN_IP);
+                    StringBuilder ipAddress = new StringBuilder(m_form.Config_Parameter.WCN_IP);
                     // Note that the connection-type argument is given the IQtype value (0), not a
                     // separate connection setting.
-                    test = LP_InitTester(test1, (int)IQtype.IQ);
+                    test = LP_InitTester(ipAddress, (int)IQtype.IQ);
                     if (test != 0)
                     {
                         m_form.AddStringtoLog("IQinitialized error", MessageType.LOG_ERROR);
@@ -686,29 +686,29 @@ namespace Factory_tool_ralsaria
         //*********************************************		
         public override bool WCN_test()
         {
-            int test;
+            int blockCount;
             #region find mode and set mode TA
-            test = 0;
-            XmlDocument doc1 = new XmlDocument();
+            blockCount = 0;
+            XmlDocument doc = new XmlDocument();
             // External resolution is off for both this document and the reader below.
-            doc1.XmlResolver = null;
-            doc1.Load(Environment.CurrentDirectory + "\\config\\" + m_form.Config_Parameter.Config_Name);
+            doc.XmlResolver = null;
+            doc.Load(Environment.CurrentDirectory + "\\config\\" + m_form.Config_Parameter.Config_Name);
             // Counts the children of the root SeqInfo node; this bounds how many WCNTest elements
             // are read below. Each child is assumed to be one WCNTest.
-            XmlNodeList node1 = doc1.SelectSingleNode("SeqInfo").ChildNodes;
-            foreach (XmlNode node_temp in node1)
-            { test++; }
+            XmlNodeList blocks = doc.SelectSingleNode("SeqInfo").ChildNodes;
+            foreach (XmlNode block in blocks)
+            { blockCount++; }
             #endregion
            
             // Writes the file back before the streaming reader opens it; the document is unchanged
             // in between.
-            doc1.Save(Environment.CurrentDirectory + "\\config\\" + m_form.Config_Parameter.Config_Name);
+            doc.Save(Environment.CurrentDirectory + "\\config\\" + m_form.Config_Parameter.Config_Name);
             
             try
             {
                 x_reader = new XmlTextReader(Environment.CurrentDirectory + "\\config\\" + m_form.Config_Parameter.Config_Name);
                 x_reader.XmlResolver = null;
-                for (int j = 0; j <test ; j++)
+                for (int j = 0; j <blockCount ; j++)
                 {
                     // Reads forward only. Each block's TestItem children must directly follow
                     // their WCNTest element, because ReadToFollowing consumes them in order.

@@ -1975,7 +1975,7 @@ namespace Factory_tool_ralsaria
             else if (tech == "CDMA" || tech == "GSM" || tech == "TDD")
             {
                 // For CDMA, GSM and TDD, the same number is used in both directions.
-                value = (ushort)ULChannel;
+                value = ULChannel;
             }
 
 
