@@ -1088,8 +1088,7 @@ namespace Factory_tool_ralsaria
                 m_form.AddStringtoLog("Skip BT mode enable from the second time", MessageType.LOG_NORMAL);
                 return true;
             }
-            byte qc_test = 0;
-            qc_test = m_qmsl.FTM_BT_HCI_Reset();
+            byte qc_test = m_qmsl.FTM_BT_HCI_Reset();
             Thread.Sleep(Delay);
             qc_test = m_qmsl.FTM_BT_HCI_Reset();
             qc_test = m_qmsl.FTM_BT_SET_LegacyLoggingMode(0);

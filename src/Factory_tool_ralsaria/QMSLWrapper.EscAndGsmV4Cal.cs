@@ -386,8 +386,7 @@ namespace Factory_tool_ralsaria
 
     public bool FTM_GENERATE_ESC_OPCODE(ref cal_sweep_record sweep_rec)
     {
-        byte Stat = 0;
-        Stat = QLIB_FTM_GENERATE_ESC_OPCODE(
+        byte Stat = QLIB_FTM_GENERATE_ESC_OPCODE(
         handle,
         ref sweep_rec);
 
@@ -447,8 +446,7 @@ namespace Factory_tool_ralsaria
 
         // The response text is filled in from the device status even when the library call itself
         // fails, so callers get a readable reason in both cases.
-        TxLO_RSB_failure_type resp = new TxLO_RSB_failure_type();
-        resp = (TxLO_RSB_failure_type)iStatus;
+        TxLO_RSB_failure_type resp = (TxLO_RSB_failure_type)iStatus;
         iResponse = resp.ToString();
         // Success needs both the library status and the device-reported calibration status to
         // pass.
@@ -552,8 +550,7 @@ namespace Factory_tool_ralsaria
         nvResult.oNVitem.aNVItemData = new byte[DIAG_NV_ITEM_DATA_SIZE];
         nvResult.oNVitem.sNVName = new char[QMSL_NV_MANAGER_NV_ITEM_NAME_LENGTH];
         nvResult.oNVitem.aRFNVItemData = new byte[QMSL_NV_MANAGER_COMPRESSED_VALUE_MAX_SIZE];
-        byte Stat = 0;
-        Stat = QLIB_RFCAL_Generate_FBRX_DC_NV(handle, m_mode, iNVPath, num_Gain_States, DC_CAL_TYPE, bWriteNV, ref DC_Cal_Results, ref nvResult);
+        byte Stat = QLIB_RFCAL_Generate_FBRX_DC_NV(handle, m_mode, iNVPath, num_Gain_States, DC_CAL_TYPE, bWriteNV, ref DC_Cal_Results, ref nvResult);
 
 
         if (Stat != (byte)QMSL_STATUS.QMSL_SUCCESS)

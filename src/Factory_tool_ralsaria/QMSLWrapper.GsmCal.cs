@@ -189,11 +189,9 @@ namespace Factory_tool_ralsaria
             byte opRet = QLIB_FTM_GSM_API_ReadEnvGainNV(handle, rnv, ref Rf_NVItemData[0], ref Rf_NVBufferSize, ref Rf_NVItemSize, Rf_NVItemSizeReq);
             if (rnv == 0 || opRet != 1)
                 return false;
-            ushort test = 0;
             // The value is assembled little-endian from the first two bytes. For example, bytes
             // 0x34 and 0x12 give 0x1234.
-            test = (ushort)((Rf_NVItemData[1] << 8) | Rf_NVItemData[0]);
-            ushort iEDGETxGain_PreDist = test;
+            ushort iEDGETxGain_PreDist = (ushort)((Rf_NVItemData[1] << 8) | Rf_NVItemData[0]);
 
             QMSL_GSM_PreDist_Cal_Result pMeasResult = new QMSL_GSM_PreDist_Cal_Result();
             pMeasResult.iFreqMapping = new QMSL_GSM_Polar_Cal_Frequency[3];
@@ -326,9 +324,7 @@ namespace Factory_tool_ralsaria
             // This method reads the gain item with a plain settings read into a 128-byte buffer
             // instead of the envelope-gain API call. Only bytes 0 and 1 are used.
             byte opRet = QLIB_DIAG_NV_READ_F(handle, rnv, ref Rf_NVItemData[0], DIAG_NV_ITEM_DATA_SIZE, ref Rf_NVItemSize);
-            ushort test = 0;
-            test = (ushort)((Rf_NVItemData[1] << 8) | Rf_NVItemData[0]);
-            pMeasResult.iEDGETxGainParam = test;
+            pMeasResult.iEDGETxGainParam = (ushort)((Rf_NVItemData[1] << 8) | Rf_NVItemData[0]);
 
             pMeasResult.iEDGETxCalScale = EDGETxCalScale;
             pMeasResult.iOverRideModemConstants = 1;
@@ -512,9 +508,7 @@ namespace Factory_tool_ralsaria
             ushort Rf_NVBufferSize = 128;
             ushort Rf_NVItemSizeReq = 2;
              byte opRet = QLIB_FTM_GSM_API_ReadEnvGainNV(handle, rnv, ref Rf_NVItemData[0], ref Rf_NVBufferSize, ref Rf_NVItemSize, Rf_NVItemSizeReq);
-            ushort test = 0;
-            test = (ushort)((Rf_NVItemData[1] << 8) | Rf_NVItemData[0]);
-            ushort iEDGETxGain_PreDist = test;
+            ushort iEDGETxGain_PreDist = (ushort)((Rf_NVItemData[1] << 8) | Rf_NVItemData[0]);
 
             //fill the pDigScale
             pDigScale.iEDGETxGainParam = iEDGETxGain_PreDist;
