@@ -40,23 +40,23 @@ namespace DataBaseHelper
 
         public string GetLineNumber()
         {
-            sbyte[] a = new sbyte[128];
+            sbyte[] buffer = new sbyte[128];
             string LineNumber = "";
-            int nResult = SqlMethod_net.SqlGetLine(a);
+            int nResult = SqlMethod_net.SqlGetLine(buffer);
             if (nResult == 0)
             {
-                LineNumber = MyConvertion.SbyteArrayToString(a);
+                LineNumber = MyConvertion.SbyteArrayToString(buffer);
             }
             return LineNumber;
         }
         public string GetHostName()
         {
-            sbyte[] a = new sbyte[128];
+            sbyte[] buffer = new sbyte[128];
             string HostString = "";
-            bool ResultHostName = SqlMethod_net.GetHostName(a);
+            bool ResultHostName = SqlMethod_net.GetHostName(buffer);
             if (ResultHostName == true)
             {
-                HostString = MyConvertion.SbyteArrayToString(a);
+                HostString = MyConvertion.SbyteArrayToString(buffer);
             }
             return HostString;
         }

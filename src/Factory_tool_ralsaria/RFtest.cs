@@ -561,7 +561,7 @@ namespace Factory_tool_ralsaria
                             // Result names follow the pattern
                             // CDMA_Band<band>_ULCH<channel>_<item>. Multi-value items swap the
                             // last part for a data rate, level, name or probe number.
-                            string n = "CDMA_Band" + CDMA_Band + "_ULCH" + sArray[chanum] + "_" + itemNames[j];
+                            string resultName = "CDMA_Band" + CDMA_Band + "_ULCH" + sArray[chanum] + "_" + itemNames[j];
                             switch (itemNames[j])
                             {
 
@@ -579,7 +579,7 @@ namespace Factory_tool_ralsaria
                                     highsp = itemHighSpecs[j].Split(',');
                                     for (int datacnt = 0; datacnt < datarateRCP.Length; datacnt++)
                                     {
-                                        n = "CDMA_Band" + CDMA_Band + "_ULCH" + sArray[chanum] + "_Datarate" + datarateRCP[datacnt];
+                                        resultName = "CDMA_Band" + CDMA_Band + "_ULCH" + sArray[chanum] + "_Datarate" + datarateRCP[datacnt];
                                         if (iPT == false) return false;
                                     }
                                     break;
@@ -591,7 +591,7 @@ namespace Factory_tool_ralsaria
 
                                     for (int qualitycnt = 0; qualitycnt < qualityName.Length; qualitycnt++)
                                     {
-                                        n = "CDMA_Band" + CDMA_Band + "_ULCH" + sArray[chanum] + "_" + qualityName[qualitycnt];
+                                        resultName = "CDMA_Band" + CDMA_Band + "_ULCH" + sArray[chanum] + "_" + qualityName[qualitycnt];
                                         lowsp = itemLowSpecs[j].Split(',');
                                         highsp = itemHighSpecs[j].Split(',');
                                         units = itemUnits[j].Split(',');
@@ -604,7 +604,7 @@ namespace Factory_tool_ralsaria
 
                                     for (int trcnt = 0; trcnt < timeRes.Length; trcnt++)
                                     {
-                                        n = "CDMA_Band" + CDMA_Band + "_ULCH" + sArray[chanum] + "_TimeResponse" + timeRes[trcnt];
+                                        resultName = "CDMA_Band" + CDMA_Band + "_ULCH" + sArray[chanum] + "_TimeResponse" + timeRes[trcnt];
                                         lowsp = itemLowSpecs[j].Split(',');
                                         highsp = itemHighSpecs[j].Split(',');
                                         if (iPT == false) return false;
@@ -617,7 +617,7 @@ namespace Factory_tool_ralsaria
 
                                     for (int olvlcnt = 0; olvlcnt < olvls.Length; olvlcnt++)
                                     {
-                                        n = "CDMA_Band" + CDMA_Band + "_ULCH" + sArray[chanum] + "_OLVL" + olvls[olvlcnt];
+                                        resultName = "CDMA_Band" + CDMA_Band + "_ULCH" + sArray[chanum] + "_OLVL" + olvls[olvlcnt];
                                         lowsp = itemLowSpecs[j].Split(',');
                                         highsp = itemHighSpecs[j].Split(',');
                                         if (iPT == false) return false;
@@ -629,7 +629,7 @@ namespace Factory_tool_ralsaria
 
                                     for (int semcnt = 0; semcnt < semNames.Length; semcnt++)
                                     {
-                                        n = "CDMA_Band" + CDMA_Band + "_ULCH" + sArray[chanum] + "_" + semNames[semcnt];
+                                        resultName = "CDMA_Band" + CDMA_Band + "_ULCH" + sArray[chanum] + "_" + semNames[semcnt];
                                         units = itemUnits[j].Split(',');
                                         lowsp = itemLowSpecs[j].Split(',');
                                         highsp = itemHighSpecs[j].Split(',');
@@ -648,7 +648,7 @@ namespace Factory_tool_ralsaria
                                     // with 1-based names.
                                     for (int APAC_i = 0; APAC_i < 5; APAC_i++)
                                     {
-                                        n = "CDMA_Band" + CDMA_Band + "_ULCH" + sArray[chanum] + "_Test1_NO." + (APAC_i + 1).ToString();
+                                        resultName = "CDMA_Band" + CDMA_Band + "_ULCH" + sArray[chanum] + "_Test1_NO." + (APAC_i + 1).ToString();
                                         if (iPT == false) return false;
                                     }
                                     // Indices 5 to 13 are named NO.6 to NO.14, so the names
@@ -680,7 +680,7 @@ namespace Factory_tool_ralsaria
 
 
 
-                                        n = "CDMA_Band" + CDMA_Band + "_ULCH" + sArray[chanum] + "_Test2_NO." + (APAC_i + 1).ToString();
+                                        resultName = "CDMA_Band" + CDMA_Band + "_ULCH" + sArray[chanum] + "_Test2_NO." + (APAC_i + 1).ToString();
                                         if (iPT == false) return false;
                                     }
                                     break;
@@ -689,7 +689,7 @@ namespace Factory_tool_ralsaria
 
                                     for (int olvlcnt = 0; olvlcnt < olvlsREF.Length; olvlcnt++)
                                     {
-                                        n = "CDMA_Band" + CDMA_Band + "_ULCH" + sArray[chanum] + "_OLVL" + olvlsREF[olvlcnt];
+                                        resultName = "CDMA_Band" + CDMA_Band + "_ULCH" + sArray[chanum] + "_OLVL" + olvlsREF[olvlcnt];
 
                                         lowsp = itemLowSpecs[j].Split(',');
                                         highsp = itemHighSpecs[j].Split(',');

@@ -1888,9 +1888,9 @@ namespace Factory_tool_ralsaria
 							break;
 						case "Coupling":
 							needWriteSQL = m_DB.WriteCftStruct_coupling(UUT_Number.Text, aCFTResult, linenumber);
-							string E = System.DateTime.Now.ToString();
+							string Endtime = System.DateTime.Now.ToString();
 							long pass = 0, fail = 0;
-							m_DB.GetWirelessStatic(host, linenumber, Config_Parameter.Station_ordername, Starttime, E, Stationflag, ref pass, ref fail);
+							m_DB.GetWirelessStatic(host, linenumber, Config_Parameter.Station_ordername, Starttime, Endtime, Stationflag, ref pass, ref fail);
 							MESPassedCount.Text = TotalPassedCount.ToString();
 							// pass and fail are filled from the server for this host, line and
 							// order from Starttime until now. This line shows their difference,
