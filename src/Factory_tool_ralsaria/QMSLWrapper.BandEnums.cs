@@ -1,9 +1,9 @@
 namespace Factory_tool_ralsaria
 {
     /// <summary>
-    /// The QMSL constants and enums that the other partial files use and none of them defines. Sizes come
-    /// from the struct layouts that the arrays are marshalled into; band ids from the *_START
-    /// constants in QMSLWrapper.cs.
+    /// The QMSL constants and enums that the other partial files use and none of them defines.
+    /// Sizes come from the struct layouts that the arrays are marshalled into; band ids from the
+    /// *_START constants in QMSLWrapper.cs.
     /// </summary>
     public partial class QMSLWrapper
     {
